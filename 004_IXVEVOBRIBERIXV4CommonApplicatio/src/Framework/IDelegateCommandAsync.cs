@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Threading.Tasks;
 using IXVEVO.BRIBERIX.V4.Common.Services;
 using IXVEVO.BRIBERIX.V4.Common.Services.Log;
-using IXVEVO.BRIBERIX.V4.Common.Services.Events;
 using IXVEVO.BRIBERIX.V4.Common.Services.Exceptions;
 
 namespace IXVEVO.BRIBERIX.V4.Common.Application.Framework
