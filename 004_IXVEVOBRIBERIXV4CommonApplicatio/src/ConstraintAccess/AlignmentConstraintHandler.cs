@@ -26,12 +26,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0", Justification = "driverState will never be null")]
         public void Initialize(IDriverState driverState)
         {
-            var alignmenOption = driverState.GetFeatureCurrentOption(FeatureSchemaName.JobAlignment);
+            var alignmenOption = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobMarginsPolicy);
             // If the driver reports no current option, the defaults are KeepLeft and AutoSelect.
-            m_alignmentOption = alignmenOption != null ? alignmenOption.OptionName : FeatureOptionName.KeepLeft;
+            m_alignmentOption = alignmenOption != null ? alignmenOption.OptionName : PrintSchemaNames.JobMarginsPolicyOptions.Left;
 
-            var outputSourceOption = driverState.GetFeatureCurrentOption(FeatureSchemaName.JobOutputBin);
-            m_outputSourceOption = outputSourceOption != null ? outputSourceOption.OptionName : FeatureOptionName.AutoSelect;
+            var outputSourceOption = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobOutputBin);
+            m_outputSourceOption = outputSourceOption != null ? outputSourceOption.OptionName : PrintSchemaNames.JobOutputBinOptions.PrinterDefault;
         }
 
         /// <summary>
@@ -45,9 +45,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         {
             // Choosing the folder output bin forces the alignment to KeepRight, because folder
             // output only works with that alignment.
-            if (featureName == FeatureSchemaName.JobOutputBin && optionName == FeatureOptionName.Folder)
+            if (featureName == PrintSchemaNames.JobOutputBin && optionName == PrintSchemaNames.JobOutputBinOptions.Folder)
             {
-                neededChanges.Add(new ConstraintInformation(FeatureSchemaName.JobAlignment, FeatureOptionName.KeepRight));    
+                neededChanges.Add(new ConstraintInformation(PrintSchemaNames.JobMarginsPolicy, PrintSchemaNames.JobMarginsPolicyOptions.Right));    
             }            
         }
 
@@ -63,10 +63,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureSchemaName.JobOutputBin:
+                case PrintSchemaNames.JobOutputBin:
                     m_outputSourceOption = optionName;
                     break;
-                case FeatureSchemaName.JobAlignment:
+                case PrintSchemaNames.JobMarginsPolicy:
                     m_alignmentOption = optionName;
                     break;
                 default:
@@ -94,20 +94,20 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             }           
 
             // The folder output bin is blocked whenever the alignment is not KeepRight.
-            if (m_alignmentOption != FeatureOptionName.KeepRight)
+            if (m_alignmentOption != PrintSchemaNames.JobMarginsPolicyOptions.Right)
             {                
-                constraintFeatures.Add(new ConstraintInformation(FeatureSchemaName.JobOutputBin, FeatureOptionName.Folder));                
+                constraintFeatures.Add(new ConstraintInformation(PrintSchemaNames.JobOutputBin, PrintSchemaNames.JobOutputBinOptions.Folder));                
             }
 
             // Other alignments are blocked only while KeepRight and the folder bin are both
             // selected, so the folder choice cannot be undone by changing the alignment.
-            if (m_alignmentOption != FeatureOptionName.KeepRight || m_outputSourceOption != FeatureOptionName.Folder)
+            if (m_alignmentOption != PrintSchemaNames.JobMarginsPolicyOptions.Right || m_outputSourceOption != PrintSchemaNames.JobOutputBinOptions.Folder)
             {
                 return constraintFeatures;
             }   
              
-            constraintFeatures.Add(new ConstraintInformation(FeatureSchemaName.JobAlignment, FeatureOptionName.KeepLeft));
-            constraintFeatures.Add(new ConstraintInformation(FeatureSchemaName.JobAlignment, FeatureOptionName.Center));                
+            constraintFeatures.Add(new ConstraintInformation(PrintSchemaNames.JobMarginsPolicy, PrintSchemaNames.JobMarginsPolicyOptions.Left));
+            constraintFeatures.Add(new ConstraintInformation(PrintSchemaNames.JobMarginsPolicy, PrintSchemaNames.JobMarginsPolicyOptions.Center));                
 
             return constraintFeatures;
         }

@@ -37,8 +37,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         /// <param name="driverPdl">The driver PDL.</param>
         public void Initialize(Pdl driverPdl)
         {  
-            var rotateOption = m_driverState.GetFeatureCurrentOption(FeatureSchemaName.JobRotate);
-            var removeBlankAreasOption = m_driverState.GetFeatureCurrentOption(FeatureSchemaName.JobRemoveBlankAreas);
+            var rotateOption = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobRotate);
+            var removeBlankAreasOption = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobRemoveBlankAreas);
             // The blank area feature may be absent; a null name then keeps its constraint from
             // ever being added.
             if (removeBlankAreasOption != null)
@@ -61,11 +61,11 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         {
             // Turning autorotate to any option other than None, while a manual rotation is set,
             // resets the rotation to None.
-            if (featureName == FeatureSchemaName.PageAutorotate &&
-                optionName != FeatureOptionName.None &&
-                m_rotateOptionName != FeatureOptionName.None)
+            if (featureName == PrintSchemaNames.PageAutorotate &&
+                optionName != PrintSchemaNames.RotateOptions.None &&
+                m_rotateOptionName != PrintSchemaNames.RotateOptions.None)
             {
-                neededChanges.Add(new ConstraintInformation(FeatureSchemaName.JobRotate, FeatureOptionName.None));
+                neededChanges.Add(new ConstraintInformation(PrintSchemaNames.JobRotate, PrintSchemaNames.RotateOptions.None));
             }                
         }       
 
@@ -81,10 +81,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureSchemaName.JobRotate:
+                case PrintSchemaNames.JobRotate:
                     m_rotateOptionName = optionName;
                     break;
-                case FeatureSchemaName.JobRemoveBlankAreas:
+                case PrintSchemaNames.JobRemoveBlankAreas:
                     m_removeBlankAreasOptionName = optionName;
                     break;
                 default:
@@ -105,18 +105,18 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             var constraintFeatures = new List<ConstraintInformation>();
 
             // While a manual rotation is set, the whole autorotate feature is disabled.
-            if (m_rotateOptionName != FeatureOptionName.None)
+            if (m_rotateOptionName != PrintSchemaNames.RotateOptions.None)
             {
-                constraintFeatures.Add(new ConstraintInformation(FeatureSchemaName.PageAutorotate, null));                
+                constraintFeatures.Add(new ConstraintInformation(PrintSchemaNames.PageAutorotate, null));                
             }
 
             // Blank area removal is disabled only for PDF output when the feature exists and no
             // manual rotation is set.
             if (m_removeBlankAreasOptionName != null &&
-                m_rotateOptionName == FeatureOptionName.None &&
+                m_rotateOptionName == PrintSchemaNames.RotateOptions.None &&
                 m_driverPdl == Pdl.Pdf)
             {
-                constraintFeatures.Add(new ConstraintInformation(FeatureSchemaName.JobRemoveBlankAreas, null));
+                constraintFeatures.Add(new ConstraintInformation(PrintSchemaNames.JobRemoveBlankAreas, null));
             }
 
             return constraintFeatures;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using IXVEVO.BRIBERIX.V4.Common.Application.Model;
+using IXVEVO.BRIBERIX.V4.Common.Services;
 
 namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 {
@@ -40,7 +41,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // Paper type, input bin and loaded-paper state are taken once here and then kept
             // current only through OnChangedFeature, so Initialize must run before the first
             // constraint query.
-            IFeatureOption paperType = driverState.GetFeatureCurrentOption(FeatureConstants.PageMediaType);
+            IFeatureOption paperType = driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
             m_paperTypeOptionName = paperType.OptionName;
 
             IFeatureOption paperSource = driverState.GetFeatureCurrentOption("JobInputBin");
@@ -71,7 +72,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         {
             switch (featureName)
             {
-                case FeatureConstants.PageMediaType:
+                case PrintSchemaNames.PageMediaType:
                     m_paperTypeOptionName = featureOption.OptionName;
                     break;
                 case "JobInputBin":
@@ -150,7 +151,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     // Without an option name this constraint covers the whole JobInputBin feature
                     // rather than a single bin.
-                    constraintList.Add(new ConstraintInformation(FeatureConstants.JobInputBin));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobInputBin));
                 }
             }
         }
@@ -210,7 +211,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     // Flags the whole PageMediaType feature when the ready paper in the chosen or
                     // auto-selected source differs from the selected type.
-                    constraintList.Add(new ConstraintInformation(FeatureConstants.PageMediaType));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType));
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // The auto cutter schema is preferred when the driver state has a current option for
             // it; otherwise the multi-page cutter schema is used for every later lookup and
             // change.
-            m_cutterSchemaName = m_driverState.GetFeatureCurrentOption(FeatureSchemaName.JobEnableAutoCutter) != null ? FeatureSchemaName.JobEnableAutoCutter : FeatureSchemaName.JobEnableMultiPageCutter;
+            m_cutterSchemaName = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobEnableAutoCutter) != null ? PrintSchemaNames.JobEnableAutoCutter : PrintSchemaNames.JobEnableMultipageCutter;
         }
 
         /// <summary>
@@ -72,17 +72,17 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             m_paperTypeOptions = paperTypeHelper.OptionsList;
 
             // The result of this call is discarded; the media type option is read again below.
-            m_driverState.GetFeatureCurrentOption(FeatureSchemaName.PageMediaType);
+            m_driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
 
             var cutterOption = m_driverState.GetFeatureCurrentOption(m_cutterSchemaName);
             m_enableCutter = cutterOption != null ? cutterOption.OptionName : null;
 
-            var inputBinOption = m_driverState.GetFeatureCurrentOption(FeatureSchemaName.JobInputBin);
+            var inputBinOption = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobInputBin);
             // Unlike the other lookups, there is no null check here, so a driver state without an
             // input bin option fails at this point.
             m_inputBinOptionName = inputBinOption.OptionName;
 
-            var paperOption = m_driverState.GetFeatureCurrentOption(FeatureSchemaName.PageMediaType);
+            var paperOption = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
             m_paperTypeOptionName = paperOption != null ? paperOption.OptionName : null;
         }       
 
@@ -103,7 +103,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureSchemaName.PageMediaType:
+                case PrintSchemaNames.PageMediaType:
                     // When the newly chosen paper type cannot be cut and the cutter is currently
                     // on, the cutter is switched off.
                     if (!m_paperTypeInformationProvider.IsPaperCutterSupported(optionName) && 
@@ -141,17 +141,17 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             var optionName = featureOption.OptionName;
 
             // Only the three tracked features update state; any other feature is ignored silently.
-            if (featureName == FeatureSchemaName.JobInputBin)
+            if (featureName == PrintSchemaNames.JobInputBin)
             {
                 m_inputBinOptionName = optionName;
             }
-            else if (featureName == FeatureSchemaName.JobEnableAutoCutter ||
-                     featureName == FeatureSchemaName.JobEnableMultiPageCutter)
+            else if (featureName == PrintSchemaNames.JobEnableAutoCutter ||
+                     featureName == PrintSchemaNames.JobEnableMultipageCutter)
             {
                 // We use the same logic for both schemas
                 m_enableCutter = optionName;
             }
-            else if (featureName == FeatureSchemaName.PageMediaType)
+            else if (featureName == PrintSchemaNames.PageMediaType)
             {
                 m_paperTypeOptionName = optionName;
             }                       
@@ -182,7 +182,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     if (!m_paperTypeInformationProvider.IsPaperCutterSupported(paperTypeOption.OptionName))
                     {
-                        constraintFeatures.Add(new ConstraintInformation(FeatureSchemaName.PageMediaType, paperTypeOption.OptionName));
+                        constraintFeatures.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType, paperTypeOption.OptionName));
                     }
                 }
             }

@@ -85,10 +85,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 m_paperTypeOptions = paperTypeHelper.OptionsList;
 
                 // Gets the current values if the output bin and the current paper type.
-                IFeatureOption outputBin = m_driverState.GetFeatureCurrentOption(FeatureConstants.JobOutputBin);
+                IFeatureOption outputBin = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobOutputBin);
                 this.m_outputBinOptionName = outputBin.OptionName;
 
-                IFeatureOption pageMediaType = m_driverState.GetFeatureCurrentOption(FeatureConstants.PageMediaType);
+                IFeatureOption pageMediaType = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
                 this.m_pageMediaTypeOptionName = pageMediaType.OptionName;
             }
         }
@@ -103,7 +103,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         public override void ResolveConstraint(string featureName, string optionName, IList<ConstraintInformation> neededChanges)
         {
             //Is the paper type folder supported?
-            if (featureName == FeatureConstants.PageMediaType)
+            if (featureName == PrintSchemaNames.PageMediaType)
             {
                 // This runs for the type being chosen, before OnChangedFeature updates the stored
                 // type, so the check uses the incoming option name.
@@ -112,7 +112,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     // Folder output cannot keep paper that does not support the folder, so the
                     // output bin is moved back to AutoSelect.
-                    ConstraintInformation info = new ConstraintInformation(FeatureConstants.JobOutputBin, "AutoSelect");
+                    ConstraintInformation info = new ConstraintInformation(PrintSchemaNames.JobOutputBin, "AutoSelect");
                     neededChanges.Add(info);
                 }
             }
@@ -133,11 +133,11 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureConstants.JobOutputBin:
+                case PrintSchemaNames.JobOutputBin:
                     m_outputBinOptionName = newValue;
                     break;
 
-                case FeatureConstants.PageMediaType:
+                case PrintSchemaNames.PageMediaType:
                     m_pageMediaTypeOptionName = newValue;
                     break;
             }
@@ -160,7 +160,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     if (!m_paperTypeInformationProvider.IsPaperFolderSupported(featureListOption.OptionName))
                     {
-                        constraintList.Add(new ConstraintInformation(FeatureConstants.PageMediaType, featureListOption.OptionName));
+                        constraintList.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType, featureListOption.OptionName));
                     }
                 }
             }
@@ -170,7 +170,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             {
                 // This check runs whatever the current bin is, so a type without folder support
                 // always blocks the Folder bin.
-                constraintList.Add(new ConstraintInformation(FeatureConstants.JobOutputBin, "Folder"));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobOutputBin, "Folder"));
             }
 
             return constraintList;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using IXVEVO.BRIBERIX.V4.Common.Application.Model;
+using IXVEVO.BRIBERIX.V4.Common.Services;
 
 namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 {
@@ -49,10 +50,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         /// </summary>
         public void Initialize()
         {
-            IFeatureOption outputBin = m_driverState.GetFeatureCurrentOption(FeatureConstants.JobOutputBin);
+            IFeatureOption outputBin = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobOutputBin);
             this.m_outputBinOptionName = outputBin.OptionName;
 
-            IFeatureOption folderStyle = m_driverState.GetFeatureCurrentOption(FeatureConstants.JobFolderStyle);
+            IFeatureOption folderStyle = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobFolderStyle);
             // Both features must exist when Initialize runs, since OptionName is read without a
             // null check.
             this.m_folderStyleOptionName = folderStyle.OptionName;
@@ -82,11 +83,11 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             string newValue = featureOption.OptionName;
             switch (featureName)
             {
-                case FeatureConstants.JobOutputBin:
+                case PrintSchemaNames.JobOutputBin:
                     this.m_outputBinOptionName = newValue;
                     break;
 
-                case FeatureConstants.JobFolderStyle:
+                case PrintSchemaNames.JobFolderStyle:
                     this.m_folderStyleOptionName = newValue;
                     break;
             }
@@ -104,7 +105,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // folder style feature; a null value on either side blocks nothing.
             if (this.m_folderStyleOptionName != null && this.m_outputBinOptionName != null && this.m_outputBinOptionName != "Folder")
             {
-                constraintList.Add(new ConstraintInformation(FeatureConstants.JobFolderStyle));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobFolderStyle));
             }
 
             return constraintList;

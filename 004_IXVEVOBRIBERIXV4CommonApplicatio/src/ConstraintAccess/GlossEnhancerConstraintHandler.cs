@@ -81,12 +81,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 m_paperTypeInformationProvider = paperTypeInformationProvider;
                 m_paperTypeOptions = paperTypeFeatureHelper.OptionsList;
 
-                IFeatureOption glossEnhancer = m_driverState.GetFeatureCurrentOption(FeatureConstants.JobGlossEnhancer);
+                IFeatureOption glossEnhancer = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobGlossEnhancer);
                 // A missing gloss feature leaves this null, which turns off all gloss constraints
                 // in GetConstraintFeatureList.
                 this.m_glossEnhancerOptionName = (glossEnhancer != null) ? glossEnhancer.OptionName : null;
 
-                IFeatureOption pageMediaType = m_driverState.GetFeatureCurrentOption(FeatureConstants.PageMediaType);
+                IFeatureOption pageMediaType = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
                 this.m_pageMediaTypeOptionName = (pageMediaType != null) ? pageMediaType.OptionName : null;
             }
         }
@@ -106,7 +106,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             }
 
             //Is the gloss enhancer?
-            if (featureName == FeatureConstants.PageMediaType)
+            if (featureName == PrintSchemaNames.PageMediaType)
             {
                 // A null gloss option is not "Off", so if the feature was absent at Initialize,
                 // picking an unsupported type still asks for Off.
@@ -115,7 +115,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     // Choosing a paper type without gloss support forces the enhancer Off, not the
                     // paper type back.
-                    neededChanges.Add(new ConstraintInformation(FeatureConstants.JobGlossEnhancer, "Off"));
+                    neededChanges.Add(new ConstraintInformation(PrintSchemaNames.JobGlossEnhancer, "Off"));
                 }
             }
             else
@@ -139,11 +139,11 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureConstants.JobGlossEnhancer:
+                case PrintSchemaNames.JobGlossEnhancer:
                     this.m_glossEnhancerOptionName = newValue;
                     break;
 
-                case FeatureConstants.PageMediaType:
+                case PrintSchemaNames.PageMediaType:
                     this.m_pageMediaTypeOptionName = newValue;
                     break;
             }
@@ -168,7 +168,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                     {
                         if (!m_paperTypeInformationProvider.IsGlossEnhancerSupported(featureListOption.OptionName))
                         {
-                            constraintList.Add(new ConstraintInformation(FeatureConstants.PageMediaType, featureListOption.OptionName));
+                            constraintList.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType, featureListOption.OptionName));
                         }
                     }
                 }
@@ -179,7 +179,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                     // Without an option name the whole gloss feature is blocked while the current
                     // paper type cannot use it; the stored type may be null if PageMediaType was
                     // absent at Initialize.
-                    constraintList.Add(new ConstraintInformation(FeatureConstants.JobGlossEnhancer));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobGlossEnhancer));
                 }
             }
 

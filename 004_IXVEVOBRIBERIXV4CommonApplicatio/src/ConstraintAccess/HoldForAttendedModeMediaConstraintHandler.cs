@@ -87,7 +87,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 this.m_holdForAttendedOptionName = holdForAttended.OptionName;
 
                 // Gets the current values if the output bin and the current paper type.
-                IFeatureOption outputBin = m_driverState.GetFeatureCurrentOption(FeatureConstants.JobOutputBin);
+                IFeatureOption outputBin = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.JobOutputBin);
                 this.m_outputbinOptionName = outputBin.OptionName;
             }
         }
@@ -103,7 +103,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         {
             // Paper type is not tracked here; the incoming option name is the only type value
             // checked.
-            if (featureName == FeatureConstants.PageMediaType)
+            if (featureName == PrintSchemaNames.PageMediaType)
             {
                 //Hold for attedended is needed for this media type?
                 bool isHoldForAttendedModeNeeded = m_paperTypeInformationProvider.NeedsHoldMode(optionName);
@@ -141,7 +141,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             string newValue = featureOption.OptionName;
             switch (featureName)
             {
-                case FeatureConstants.JobOutputBin:
+                case PrintSchemaNames.JobOutputBin:
                     this.m_outputbinOptionName = newValue;
                     break;
 
@@ -167,7 +167,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     if (m_paperTypeInformationProvider.NeedsHoldMode(featureListOption.OptionName))
                     {
-                        constraintList.Add(new ConstraintInformation(FeatureConstants.PageMediaType, featureListOption.OptionName));
+                        constraintList.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType, featureListOption.OptionName));
                     }
                 }
             }

@@ -3,6 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using IXVEVO.BRIBERIX.V4.Common.Application.DataAccess;
 using IXVEVO.BRIBERIX.V4.Common.Application.Model;
+using IXVEVO.BRIBERIX.V4.Common.Services;
 
 namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 {
@@ -72,7 +73,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         {
             string newValue = featureOption.OptionName;
 
-            if (featureName == FeatureConstants.JobCopiesAllDocuments)
+            if (featureName == PrintSchemaNames.JobCopiesAllDocuments)
             {
                 // The option name is stored as it comes, so the check below matches only the exact
                 // text "1", not "01" or " 1".
@@ -92,7 +93,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             {
                 // With a single copy, collation has no effect, so the whole DocumentCollate
                 // feature is blocked.
-                constraintList.Add(new ConstraintInformation(FeatureConstants.DocumentCollate));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.DocumentCollate));
             }
 
             return constraintList;

@@ -114,12 +114,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             m_isMorePassesFeaturePresent = morePassesHelper.FeatureExists();
             m_isUnidirectionalFeaturePresent = unidirectionalHelper.FeatureExists();
 
-            var printModeOption = m_driverState.GetFeatureCurrentOption(FeatureNameDefinition.PrintModeNumberInformation);
+            var printModeOption = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.InternalFeatureNames.PrintModeNumberInformation);
             // The current mode number is read once here; later changes arrive through
             // OnChangedFeature.
             m_currentPrintModeNumber = Convert.ToInt32(printModeOption.OptionName, CultureInfo.InvariantCulture);
 
-            var driverOption = m_driverState.GetFeatureCurrentOption(FeatureNameDefinition.PageMediaType);
+            var driverOption = m_driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
             // Slider information must be set before ResolveConstraint or GetConstraintFeatureList
             // is called, because both read it without a null check.
             m_sliderInformationForCurrentPaperType = m_paperTypeInformationProvider.GetSliderInformationForPaperType(driverOption.OptionName);
@@ -141,12 +141,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureNameDefinition.PageOutputQuality:
+                case PrintSchemaNames.PageOutputQuality:
                     // A new quality keeps the current option bits and swaps the quality part, so
                     // the candidate mode can still be blocked by an option that is on.
                     printMode = PrintMode.UpdatePrintModeNumberForNewPageOutputQualityOption(m_currentPrintModeNumber, optionName);
                     break;
-                case FeatureNameDefinition.PageMediaType:
+                case PrintSchemaNames.PageMediaType:
                     // A paper change overwrites the stored slider information before the check, so
                     // the paper being tried becomes the current paper even if other changes are
                     // proposed.
@@ -220,7 +220,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
                 if (m_sliderInformationForCurrentPaperType.PrintMode.Contains(sliderPrintModeNumber))
                 {
-                    neededChanges.Add(new ConstraintInformation(FeatureNameDefinition.PageOutputQuality, printModeName));
+                    neededChanges.Add(new ConstraintInformation(PrintSchemaNames.PageOutputQuality, printModeName));
                     return;
                 }
             }
@@ -238,12 +238,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureNameDefinition.PrintModeNumberInformation:
+                case PrintSchemaNames.InternalFeatureNames.PrintModeNumberInformation:
                     // The option name is read as a number with invariant culture; a name that is
                     // not an integer makes Convert throw.
                     m_currentPrintModeNumber = Convert.ToInt32(changedOptionName, CultureInfo.InvariantCulture);
                     break;
-                case FeatureNameDefinition.PageMediaType:
+                case PrintSchemaNames.PageMediaType:
                     m_sliderInformationForCurrentPaperType = m_paperTypeInformationProvider.GetSliderInformationForPaperType(changedOptionName);
                     break;
                 default:
@@ -289,7 +289,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                     }
                     else
                     {
-                        constraintInfos.Add(new ConstraintInformation(FeatureNameDefinition.PageOutputQuality, PrintMode.OutputQualityName(printModeNumber)));
+                        constraintInfos.Add(new ConstraintInformation(PrintSchemaNames.PageOutputQuality, PrintMode.OutputQualityName(printModeNumber)));
                     }
                 }
             }
@@ -300,7 +300,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             {
                 featureListOption,
                 sliderInfo = m_paperTypeInformationProvider.GetSliderInformationForPaperType(featureListOption.OptionName)
-            }).Where(e => !e.sliderInfo.PrintMode.Contains(m_currentPrintModeNumber)).Select(e => new ConstraintInformation(FeatureNameDefinition.PageMediaType, e.featureListOption.OptionName)));
+            }).Where(e => !e.sliderInfo.PrintMode.Contains(m_currentPrintModeNumber)).Select(e => new ConstraintInformation(PrintSchemaNames.PageMediaType, e.featureListOption.OptionName)));
             return constraintInfos;
         }
 

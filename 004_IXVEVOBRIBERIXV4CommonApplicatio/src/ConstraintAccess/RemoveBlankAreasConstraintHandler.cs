@@ -54,8 +54,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         {
             // Either feature may be absent; its field then stays null and the checks that compare
             // it do nothing.
-            var removeBlankAreas = driverState.GetFeatureCurrentOption(FeatureConstants.JobRemoveBlankAreas);
-            var jobRotate = driverState.GetFeatureCurrentOption(FeatureConstants.JobRotate);
+            var removeBlankAreas = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobRemoveBlankAreas);
+            var jobRotate = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobRotate);
 
             if (removeBlankAreas != null)
             {
@@ -86,7 +86,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             }
 
             // Only if the Rotate option is trigger, remove blank areas feature must be re-evaluate.
-            if (featureName == FeatureConstants.JobRotate)
+            if (featureName == PrintSchemaNames.JobRotate)
             {
                 if (this.m_driverPdl == Pdl.Pdf)
                 {
@@ -95,7 +95,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                     // removal is ON.
                     if (optionName == "None" && this.m_removeBlankAreasOption == "ON")
                     {
-                        neededChanges.Add(new ConstraintInformation(FeatureConstants.JobRemoveBlankAreas, "OFF"));
+                        neededChanges.Add(new ConstraintInformation(PrintSchemaNames.JobRemoveBlankAreas, "OFF"));
                     }
                 }
             }
@@ -120,10 +120,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureConstants.JobRemoveBlankAreas:
+                case PrintSchemaNames.JobRemoveBlankAreas:
                     this.m_removeBlankAreasOption = newValue;
                     break;
-                case FeatureConstants.JobRotate:
+                case PrintSchemaNames.JobRotate:
                     this.m_rotateOption = newValue;
                     break;
 
@@ -147,12 +147,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             if (this.m_removeBlankAreasOption != null && this.m_removeBlankAreasOption == "ON")
             {
                 // Crop lines are blocked whenever blank-area removal is ON, whatever the PDL.
-                constraintList.Add(new ConstraintInformation(FeatureConstants.JobEnableCropLines));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobEnableCropLines));
                 if (this.m_driverPdl == Pdl.Pdf && this.m_rotateOption != "None")
                 {
                     // Only the "None" rotation option is named here, which fits the handler
                     // summary: blank-area removal goes with no rotation on Pdf.
-                    constraintList.Add(new ConstraintInformation(FeatureConstants.JobRotate, "None"));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobRotate, "None"));
                 }
             }
 

@@ -20,7 +20,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0", Justification = "driverState will never be null.")]
         public UsingPassThroughConstraintHandler(IDriverState driverState)
         {
-            var usingPassThroughFeatureName = FeatureNameDefinition.JobUsingPassThrough;
+            var usingPassThroughFeatureName = PrintSchemaNames.JobUsingPassThrough;
             var usingPassThroughOptiron = driverState.GetFeatureCurrentOption(usingPassThroughFeatureName);
             // A missing option leaves the name null, so the list of constrained features stays
             // empty until a JobUsingPassThrough change arrives.
@@ -43,7 +43,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         protected override void OnChangedFeature(string featureName, IFeatureOption featureOption)
         {
             string changedOptionName = featureOption.OptionName;
-            if (featureName == FeatureNameDefinition.JobUsingPassThrough)
+            if (featureName == PrintSchemaNames.JobUsingPassThrough)
             {
                 m_usingPassThroughOptionName = changedOptionName;
             }
@@ -64,9 +64,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // entry means the whole feature is constrained, not one option.
             if (m_usingPassThroughOptionName != null && m_usingPassThroughOptionName == "_1")
             {
-                set.Add(new ConstraintInformation(FeatureNameDefinition.PageOrientation, null));
-                set.Add(new ConstraintInformation(FeatureNameDefinition.PageMediaSize, null));
-                set.Add(new ConstraintInformation(FeatureNameDefinition.PageResolution, null));
+                set.Add(new ConstraintInformation(PrintSchemaNames.PageOrientation, null));
+                set.Add(new ConstraintInformation(PrintSchemaNames.PageMediaSize, null));
+                set.Add(new ConstraintInformation(PrintSchemaNames.PageResolution, null));
             }
 
             return set;

@@ -66,15 +66,15 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             m_paperTypeOptions = paperTypeHelper.OptionsList;
             m_paperTypeInformationProvider = paperTypeInformationProvider;
 
-            var jobEnableAutoCutterOption = driverState.GetFeatureCurrentOption(FeatureNameDefinition.JobEnableAutoCutter);
+            var jobEnableAutoCutterOption = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobEnableAutoCutter);
             // Each current option may be absent; a null name turns off later checks that depend on
             // it.
             m_autoCutterOptionName = (jobEnableAutoCutterOption != null) ? jobEnableAutoCutterOption.OptionName : null;
-            var jobEnableVerticalCutterOption = driverState.GetFeatureCurrentOption(FeatureNameDefinition.JobEnableVerticalCutter);
+            var jobEnableVerticalCutterOption = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobEnableVerticalCutter);
             m_verticalCutterOptionName = (jobEnableVerticalCutterOption != null) ? jobEnableVerticalCutterOption.OptionName : null;
-            var pageMediaTypeOption = driverState.GetFeatureCurrentOption(FeatureNameDefinition.PageMediaType);
+            var pageMediaTypeOption = driverState.GetFeatureCurrentOption(PrintSchemaNames.PageMediaType);
             m_paperTypeOptionName = (pageMediaTypeOption != null) ? pageMediaTypeOption.OptionName : null;
-            var jobEnableCropLinesOption = driverState.GetFeatureCurrentOption(FeatureNameDefinition.JobEnableCropLines);
+            var jobEnableCropLinesOption = driverState.GetFeatureCurrentOption(PrintSchemaNames.JobEnableCropLines);
             m_cropMarksOptionName = (jobEnableCropLinesOption != null) ? jobEnableCropLinesOption.OptionName : null;
         }
 
@@ -92,14 +92,14 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 throw new ArgumentNullException("neededChanges" , "neededChanges cannot be null");
             }
 
-            if (featureName == FeatureNameDefinition.PageMediaType)
+            if (featureName == PrintSchemaNames.PageMediaType)
             {
                 // Only a paper that lacks Y cutter support, chosen while the vertical cutter is
                 // exactly "ON", leads to a proposal to switch the cutter to "OFF". Other features
                 // are logged and ignored.
                 if (!m_paperTypeInformationProvider.IsPaperYCutterSupported(optionName) && m_verticalCutterOptionName == "ON")
                 {
-                    neededChanges.Add(new ConstraintInformation(FeatureNameDefinition.JobEnableVerticalCutter, "OFF"));
+                    neededChanges.Add(new ConstraintInformation(PrintSchemaNames.JobEnableVerticalCutter, "OFF"));
                 }
             }
             else
@@ -120,10 +120,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             switch (featureName)
             {
-                case FeatureNameDefinition.JobEnableVerticalCutter: m_verticalCutterOptionName = changedOptionName; break;
-                case FeatureNameDefinition.JobEnableAutoCutter: m_autoCutterOptionName = changedOptionName; break;
-                case FeatureNameDefinition.PageMediaType: m_paperTypeOptionName = changedOptionName; break;
-                case FeatureNameDefinition.JobEnableCropLines: m_cropMarksOptionName = changedOptionName; break;
+                case PrintSchemaNames.JobEnableVerticalCutter: m_verticalCutterOptionName = changedOptionName; break;
+                case PrintSchemaNames.JobEnableAutoCutter: m_autoCutterOptionName = changedOptionName; break;
+                case PrintSchemaNames.PageMediaType: m_paperTypeOptionName = changedOptionName; break;
+                case PrintSchemaNames.JobEnableCropLines: m_cropMarksOptionName = changedOptionName; break;
                 default:
                     ServiceLocator.GetService<ILogger>().WriteInfo(string.Format(CultureInfo.InvariantCulture, "Not handling feature {0}, option {1}", featureName, changedOptionName));
                     break;
@@ -145,7 +145,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 // blocked.
                 if (m_autoCutterOptionName == "OFF")
                 {
-                    set.Add(new ConstraintInformation(FeatureNameDefinition.JobEnableVerticalCutter, null));
+                    set.Add(new ConstraintInformation(PrintSchemaNames.JobEnableVerticalCutter, null));
                 }
 
                 // With the vertical cutter on, papers without Y cutter support, the crop marks
@@ -157,21 +157,21 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                         if (!m_paperTypeInformationProvider.IsPaperYCutterSupported(featureListOption.OptionName))
                         {
                             //If PaperYCutter was on and say a new PaperType is added that has it off, we need to turn PaperYCutter off depending on Paper Selection
-                            set.Add(new ConstraintInformation(FeatureNameDefinition.PageMediaType, featureListOption.OptionName));
+                            set.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType, featureListOption.OptionName));
                         }
                     }
                     if (m_cropMarksOptionName != null)
                     {
-                        set.Add(new ConstraintInformation(FeatureNameDefinition.JobEnableCropLines, null));
+                        set.Add(new ConstraintInformation(PrintSchemaNames.JobEnableCropLines, null));
                     }
-                    set.Add(new ConstraintInformation(FeatureNameDefinition.JobEnableAutoCutter, null));
+                    set.Add(new ConstraintInformation(PrintSchemaNames.JobEnableAutoCutter, null));
                 }
 
                 // This check runs even when m_paperTypeOptionName is null; the provider is then
                 // asked about a null name.
                 if (!m_paperTypeInformationProvider.IsPaperYCutterSupported(m_paperTypeOptionName))
                 {
-                    set.Add(new ConstraintInformation(FeatureNameDefinition.JobEnableVerticalCutter, null));
+                    set.Add(new ConstraintInformation(PrintSchemaNames.JobEnableVerticalCutter, null));
                 }
             }
             return set;

@@ -45,7 +45,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                 // reports the feature; otherwise it stays null and is checked again on each read.
                 if ((m_rgbColorViewModel == null) && m_colorHelper.RgbHelper.FeatureExists())
                 {
-                    m_rgbColorViewModel = new FeatureListViewModel<DefaultVisualState, DefaultVisualState>(m_colorHelper.RgbHelper, KnownFeatures.PageRGBColorManagement);
+                    m_rgbColorViewModel = new FeatureListViewModel<DefaultVisualState, DefaultVisualState>(m_colorHelper.RgbHelper, PrintSchemaNames.PageRgbColorManagement);
                 }
 
                 return m_rgbColorViewModel;
@@ -64,7 +64,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             {
                 if ((m_cmykColorViewModel == null) && m_colorHelper.CmykHelper.FeatureExists())
                 {
-                    m_cmykColorViewModel = new FeatureListViewModel<DefaultVisualState, DefaultVisualState>(m_colorHelper.CmykHelper, KnownFeatures.PageCMYKColorManagement);
+                    m_cmykColorViewModel = new FeatureListViewModel<DefaultVisualState, DefaultVisualState>(m_colorHelper.CmykHelper, PrintSchemaNames.PageCmykColorManagement);
                 }
 
                 return m_cmykColorViewModel;
@@ -160,7 +160,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         {
             get
             {
-                return KnownFeatures.PageColorManagement;
+                return PrintSchemaNames.PageColorManagement;
             }
         }
         

@@ -15,7 +15,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         /// <summary>
         /// Every save and notification uses the JobCopiesAllDocuments feature name.
         /// </summary>
-        private const string FeaturePtName = KnownFeatures.JobCopiesAllDocuments;
+        private const string FeaturePtName = PrintSchemaNames.JobCopiesAllDocuments;
         private readonly IPrintHelper m_helper;
         private uint? m_numCopies;
 
@@ -75,7 +75,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             {
                 // Before the getter or setter first runs, m_numCopies is null and its ToString
                 // gives an empty option name.
-                driverState.RegisterState(FeaturePtName, new FeatureOption(m_numCopies.ToString(), HpPtPcNamespaces.Xml2006Namespace));
+                driverState.RegisterState(FeaturePtName, new FeatureOption(m_numCopies.ToString(), XmlNamespaces.PrivateNamespace));
             }
         }
 
@@ -87,7 +87,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             var handler = SelectedOptionChanged;
             if (handler != null)
             {
-                handler(this, new SelectedIndexEventArgs(FeaturePtName, new FeatureOption(m_numCopies.ToString(), HpPtPcNamespaces.Xml2006Namespace)));
+                handler(this, new SelectedIndexEventArgs(FeaturePtName, new FeatureOption(m_numCopies.ToString(), XmlNamespaces.PrivateNamespace)));
             }
         }
 

@@ -141,7 +141,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                 // Landscape is only when width is strictly greater than height; a square sheet is
                 // shown as portrait.
                 bool isLandscape = loadedWidthInMicrons > loadedHeightInMicrons;
-                string localizedOption = ServiceLocator.GetService<ILocalizationService>().LocalizeOptionName(KnownFeatures.PageMediaSize, manualOptionName);
+                string localizedOption = ServiceLocator.GetService<ILocalizationService>().LocalizeOptionName(PrintSchemaNames.PageMediaSize, manualOptionName);
                 return isLandscape
                            ? string.Format(CultureInfo.InvariantCulture, UIStrings.STR_BIDI_SHEET_STDPAPER_LANDSCAPE, localizedOption)
                            : localizedOption;
@@ -182,7 +182,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             }
 
             // The media type is localized by the literal feature name "PageMediaType" rather than
-            // through KnownFeatures.
+            // through PrintSchemaNames.
             InputSourceInformation = string.Format(CultureInfo.InvariantCulture, UIStrings.STR_BIDI_PAPERTYPE_AND_PAPERSIZE, ServiceLocator.GetService<ILocalizationService>().LocalizeOptionName("PageMediaType", m_paperSourceInfo.MediaTypePtName), mediaSize);
         }
 
@@ -191,7 +191,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         /// </summary>
         private void LoadInputSourceName()
         {
-            InputSourceName = ServiceLocator.GetService<ILocalizationService>().LocalizeOptionName(KnownFeatures.JobInputBin, m_paperSourceInfo.MediaSourcePtName);
+            InputSourceName = ServiceLocator.GetService<ILocalizationService>().LocalizeOptionName(PrintSchemaNames.JobInputBin, m_paperSourceInfo.MediaSourcePtName);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         {
             get
             {
-                return FeatureNames.JobMarginsLayout;
+                return PrintSchemaNames.JobMarginsLayout;
             }
         }
 
@@ -204,7 +204,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                         // SelectedOptionChanged is invoked without a null check, so at least one
                         // handler must be attached before this setter runs with a non-negative
                         // value.
-                        SelectedOptionChanged(this, new SelectedIndexEventArgs(FeatureNames.JobUserMargin, m_featureUserMarginsHelper.GetOptionByIndex(selectedOption)));
+                        SelectedOptionChanged(this, new SelectedIndexEventArgs(PrintSchemaNames.Margins, m_featureUserMarginsHelper.GetOptionByIndex(selectedOption)));
                     }
                     else
                     {
@@ -215,7 +215,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                         SetProperty(ref m_userMarginIndex, value);
                         int selectedOption = UserMarginOptionList[m_userMarginIndex.Value].OptionIndex;
 
-                        SelectedOptionChanged(this, new SelectedIndexEventArgs(FeatureNames.JobUserMargin, m_featureUserMarginsHelper.GetOptionByIndex(selectedOption)));
+                        SelectedOptionChanged(this, new SelectedIndexEventArgs(PrintSchemaNames.Margins, m_featureUserMarginsHelper.GetOptionByIndex(selectedOption)));
                     }
                 }
             }
@@ -255,9 +255,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             driverState.RegisterChangeOptionCallback(FeatureName, SetOptionNameOfMarginsLayoutToCurrentSelectedIndex);
             //registering user margins in state
             driverState.RegisterState(
-                FeatureNames.JobUserMargin,
+                PrintSchemaNames.Margins,
                     m_featureUserMarginsHelper.GetOptionByIndex(m_featureUserMarginsHelper.SelectedOptionIndex));
-            driverState.RegisterChangeOptionCallback(FeatureNames.JobUserMargin, SetOptionNameOfUserMarginsToCurrentSelectedIndex);
+            driverState.RegisterChangeOptionCallback(PrintSchemaNames.Margins, SetOptionNameOfUserMarginsToCurrentSelectedIndex);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
 
                 // Setting this can raise this method again through the property setter; the
                 // recursion stops once the value no longer changes.
-                IsPrintWithStandardMargins = currentOption.OptionName == Services.Constants.FeatureConstants.Standard;
+                IsPrintWithStandardMargins = currentOption.OptionName == PrintSchemaNames.JobMarginsLayoutOptions.Standard;
             }
         }
 
@@ -342,7 +342,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                         // Whichever list holds the helper's selected option decides the mode; if
                         // none matches, print with margins stays false.
                         m_isPrintWithMarginsSelected = true;
-                        m_isPrintWithStandardMarginsSelected = option.OptionName == Constants.FeatureConstants.Standard;
+                        m_isPrintWithStandardMarginsSelected = option.OptionName == PrintSchemaNames.JobMarginsLayoutOptions.Standard;
                     }
                 }
                 else
@@ -383,7 +383,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             Dictionary<string, int> optionDictionnary = new Dictionary<string, int>();
             foreach (IFeatureListOption option in m_featureUserMarginsHelper.OptionsList)
             {
-                optionsViewModelList.Add(new OptionViewModel<DefaultVisualState>(option, FeatureNames.JobUserMargin));
+                optionsViewModelList.Add(new OptionViewModel<DefaultVisualState>(option, PrintSchemaNames.Margins));
                 optionDictionnary.Add(option.OptionName, optionsViewModelList.Count - 1);
             }
 
@@ -391,7 +391,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             // UserMarginListIndex.
             PrintUserMarginsViewModel = new NotifierListViewModel<DefaultVisualState>(
                 m_featureUserMarginsHelper,
-                FeatureNames.JobUserMargin,
+                PrintSchemaNames.Margins,
                 optionsViewModelList,
                 optionDictionnary,
                 0);
@@ -471,7 +471,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             {
                 // AutoSelect appears only in the restricted list; every other margin goes in both,
                 // so the standard list is the restricted list minus AutoSelect.
-                if (margin.FeatureOption.OptionName.Equals(Constants.FeatureConstants.AutoSelect))
+                if (margin.FeatureOption.OptionName.Equals(PrintSchemaNames.MarginsOptions.PrinterDefault))
                 {
                     m_restrictedUserMarginList.Add(margin);
                 }
@@ -500,7 +500,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                 UserMarginOptionList = m_restrictedUserMarginList;
                 // If no AutoSelect option exists this assigns whatever the helper returns for a
                 // missing name.
-                PrintUserMarginsViewModel.SelectedIndex = m_featureUserMarginsHelper.GetOptionIndexByName(Constants.FeatureConstants.AutoSelect);
+                PrintUserMarginsViewModel.SelectedIndex = m_featureUserMarginsHelper.GetOptionIndexByName(PrintSchemaNames.MarginsOptions.PrinterDefault);
             }
         }
     }
