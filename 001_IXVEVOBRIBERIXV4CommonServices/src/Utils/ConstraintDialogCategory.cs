@@ -6,18 +6,23 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Utils
     public enum ConstraintDialogCategory
     {
         /// <summary>
-        /// Defines an Error dialog
+        /// Defines an Error dialog: the change cannot be overruled
         /// </summary>
-        Error,
+        NONE,
 
         /// <summary>
-        /// Defines a Warning dialog
+        /// Defines a Warning dialog: the change can be overruled
         /// </summary>
-        Warning,
+        OVERRULE,
 
         /// <summary>
-        /// Defines an informative dialog
+        /// Defines an Error dialog that blocks the change
         /// </summary>
-        Info
+        BlockingError,
+
+        /// <summary>
+        /// Defines a dialog that asks OK or Cancel
+        /// </summary>
+        ButtonOkCancel
     }
 }

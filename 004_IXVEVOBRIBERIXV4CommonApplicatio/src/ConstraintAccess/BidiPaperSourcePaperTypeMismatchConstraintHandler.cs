@@ -151,7 +151,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     // Without an option name this constraint covers the whole JobInputBin feature
                     // rather than a single bin.
-                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobInputBin));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobInputBin, null));
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 {
                     // Flags the whole PageMediaType feature when the ready paper in the chosen or
                     // auto-selected source differs from the selected type.
-                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.PageMediaType, null));
                 }
             }
         }

@@ -105,7 +105,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // folder style feature; a null value on either side blocks nothing.
             if (this.m_folderStyleOptionName != null && this.m_outputBinOptionName != null && this.m_outputBinOptionName != "Folder")
             {
-                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobFolderStyle));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobFolderStyle, null));
             }
 
             return constraintList;

@@ -179,7 +179,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                     // Without an option name the whole gloss feature is blocked while the current
                     // paper type cannot use it; the stored type may be null if PageMediaType was
                     // absent at Initialize.
-                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobGlossEnhancer));
+                    constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobGlossEnhancer, null));
                 }
             }
 

@@ -93,7 +93,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             {
                 // With a single copy, collation has no effect, so the whole DocumentCollate
                 // feature is blocked.
-                constraintList.Add(new ConstraintInformation(PrintSchemaNames.DocumentCollate));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.DocumentCollate, null));
             }
 
             return constraintList;

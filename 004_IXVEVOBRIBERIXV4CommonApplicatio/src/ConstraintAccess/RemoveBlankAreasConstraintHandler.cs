@@ -147,7 +147,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             if (this.m_removeBlankAreasOption != null && this.m_removeBlankAreasOption == "ON")
             {
                 // Crop lines are blocked whenever blank-area removal is ON, whatever the PDL.
-                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobEnableCropLines));
+                constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobEnableCropLines, null));
                 if (this.m_driverPdl == Pdl.Pdf && this.m_rotateOption != "None")
                 {
                     // Only the "None" rotation option is named here, which fits the handler

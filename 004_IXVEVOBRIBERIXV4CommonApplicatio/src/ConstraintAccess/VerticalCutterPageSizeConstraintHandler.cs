@@ -178,7 +178,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 if (m_verticalCutterOptionName == "ON")
                 {
                     string message = string.Empty;
-                    ConstraintDialogCategory category = ConstraintDialogCategory.None;
+                    ConstraintDialogCategory category = ConstraintDialogCategory.NONE;
                     bool conditionsApply = false;
                     string newVerticalCutterOption = "OFF";
                     // The checks run in this order and the first match wins: both edges too small,

@@ -74,7 +74,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
                 try
                 {
                     // A COM failure while reading the ticket falls back to the first option.
-                    selection = Helper.GetSelectedOptionIndex(FeaturePrintTicketName);
+                    selection = Helper.GetSelectedOptionIndex(FeaturePrintTicketName, null);
                 }
                 catch (System.Runtime.InteropServices.COMException)
                 {
@@ -99,7 +99,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
                 }
                 // Reads the ticket again instead of reusing selection; both calls should return
                 // the same value.
-                return Helper.GetSelectedOptionIndex(FeaturePrintTicketName);
+                return Helper.GetSelectedOptionIndex(FeaturePrintTicketName, null);
             }
         }
 

@@ -157,8 +157,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.Model
                 if (m_platform == null)
                 {
                     var platformString = m_printHelper.GetDriverStringProperty("Platform");
-                    // Any value other than "Atlas", including null, is treated as EPrint.
-                    m_platform = (platformString == "Atlas") ? Platform.Atlas : Platform.EPrint;
+                    // Any value other than "Atlas", including null, is treated as Sirius.
+                    m_platform = (platformString == "Atlas") ? Platform.Atlas : Platform.Sirius;
                 }
                 return m_platform.Value;
             }

@@ -6,6 +6,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver
 
     using IXVEVO.BRIBERIX.V4.Common.Application.DataAccess;
     using IXVEVO.BRIBERIX.V4.Common.Application.Mfu;
+    using IXVEVO.BRIBERIX.V4.Common.Application.Model;
     using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM;
     using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.OptionVM;
     using IXVEVO.BRIBERIX.V4.Common.Application.VisualState;

@@ -120,7 +120,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                     var mediaCount = 0;
                     foreach (var paperSource in m_paperSourcesModelList)
                     {
-                        if (paperSource.SourceType == SourceTypes.Media)
+                        if (paperSource.SourceType == SourceTypes.Roll)
                         {
                             ++mediaCount;
                         }

@@ -73,17 +73,17 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                             // several trays every tray option takes the same entry.
                             PaperSourceInfo bidiDictToUse = paperSources.FirstOrDefault(item =>
                             {
-                                if (key.StartsWith(m_rollName) && item.SourceType == SourceTypes.RollSource && item.Position == numberOfRoll)
+                                if (key.StartsWith(m_rollName) && item.SourceType == SourceTypes.Roll && item.Position == numberOfRoll)
                                 {
                                     return true;
                                 }
 
-                                if (key.Contains(m_manual) && item.SourceType == SourceTypes.ManualSource)
+                                if (key.Contains(m_manual) && item.SourceType == SourceTypes.Manual)
                                 {
                                     return true;
                                 }
 
-                                if (key.Contains(m_tray) && item.SourceType == SourceTypes.TraySource)
+                                if (key.Contains(m_tray) && item.SourceType == SourceTypes.Tray)
                                 {
                                     return true;
                                 }
@@ -92,7 +92,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                             });
 
                             // An option with no matching source is shown as not protected.
-                            option.VisualState.NotifyProtectedState(bidiDictToUse != null && bidiDictToUse.MediaProtected);
+                            ((VisualState.IVisualProtectedState)option.VisualState).NotifyProtectedState(bidiDictToUse != null && bidiDictToUse.MediaProtected);
                         }
                     }
                 }
