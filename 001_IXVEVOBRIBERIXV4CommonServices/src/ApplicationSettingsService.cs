@@ -45,7 +45,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services
                 return;
             }
 
-            string[] lines = file.ReadAllLines();
+            IList<string> lines = file.ReadAllLines();
             foreach (var line in lines)
             {
                 if (string.IsNullOrEmpty(line)) continue;
