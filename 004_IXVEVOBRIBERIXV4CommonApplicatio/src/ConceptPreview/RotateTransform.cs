@@ -40,6 +40,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConceptPreview
             var rotation = Rotate.ERotateNone;
             if (settings != null)
             {
+                // The settings object is reused for every layout, so the flag of an earlier
+                // autorotated layout is cleared; only IsAutorotateNeeded below sets it again.
+                settings.HasBeenAutorotated = false;
                 // Unknown or missing rotation option names map to ERotateNone, so they fall
                 // through to the autorotate rules below.
                 rotation = (settings.Rotation != null) ? GetEnumRotationValue(settings.Rotation.OptionName) : Rotate.ERotateNone;

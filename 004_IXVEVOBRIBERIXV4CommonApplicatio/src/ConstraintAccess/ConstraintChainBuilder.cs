@@ -65,6 +65,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             AddStackerHoldForAttendedConstraintHandler();
             AddBidiPaperSourceTypeMismatchConstraintHandler();    
             AddFolderStylesConstraintHandler();
+            AddAlignmentConstraintHandler();
             NumberOfCopiesConstraintHandler();
             AddCroplinesConstraintHandler();
             AddRemoveBlankAreasConstraintHandler();
@@ -286,6 +287,19 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 var handlerFolderStyles = new FolderStylesConstraintHandler(driverStatus);
                 handlerFolderStyles.Initialize();
                 constraintChainManager.AddConstraintManager(handlerFolderStyles);
+            }
+        }
+
+        /// <summary>
+        /// Adds the alignment constraint handler to the constraint manager.
+        /// </summary>
+        private static void AddAlignmentConstraintHandler()
+        {
+            if (helper.FeatureExists("JobOutputBin") && helper.FeatureExists("JobAlignment"))
+            {
+                var handlerAlignment = new AlignmentConstraintHandler();
+                handlerAlignment.Initialize(driverStatus);
+                constraintChainManager.AddConstraintManager(handlerAlignment);
             }
         }
 

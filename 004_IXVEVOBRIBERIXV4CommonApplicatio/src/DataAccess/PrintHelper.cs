@@ -399,15 +399,16 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
             var featureOptions = GetCachedFeatureOptions(feature);
             var selectedOption = GetSelectedOption(feature);
 
-            // A custom media size has no entry of its own in the option list. The remembered
-            // LastCustomPaper value is split on '&', and its first part is matched against option
-            // display names. If nothing matches, Find returns null and the comparer is handed a
-            // null option.
+            // On the custom media size entry, the remembered LastCustomPaper value is split on
+            // '&', and its first part is matched against option display names. If nothing
+            // matches (an empty LastCustomPaper included), the ticket's own custom option is kept,
+            // so the custom entry's index is returned and PaperSizeHelper finds the stored custom
+            // paper by its size.
             if (string.Compare(selectedOption.Name, "CustomMediaSize", StringComparison.Ordinal) == 0 ||
                 string.Compare(selectedOption.Name, "PSCustomMediaSize", StringComparison.Ordinal) == 0)
             {
                 var customPaperArray = LastCustomPaper.Split('&');
-                selectedOption = featureOptions.Find(x => x.DisplayName.Equals(customPaperArray[0]));
+                selectedOption = featureOptions.Find(x => x.DisplayName.Equals(customPaperArray[0])) ?? selectedOption;
             }
 
             // The first option the comparer accepts wins, so duplicate names resolve to the lowest
