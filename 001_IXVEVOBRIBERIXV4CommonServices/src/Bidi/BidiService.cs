@@ -577,7 +577,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Bidi
             {
                 // A number outside the Int32 range throws OverflowException. That exception is not
                 // caught here and reaches the caller.
-                value = Convert.ToInt32(stringValue, CultureInfo.InvariantCulture);
+                value = stringValue == null ? (int?)null : Convert.ToInt32(stringValue, CultureInfo.InvariantCulture);
             }
             catch (FormatException)
             {

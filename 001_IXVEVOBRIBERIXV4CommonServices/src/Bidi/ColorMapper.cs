@@ -17,7 +17,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Bidi
 			// A null or empty value maps to the undefined colour instead of throwing.
 			if (string.IsNullOrEmpty(snmpValue)) return UNDEFINED;
 			// The value is read as hexadecimal with the invariant culture, so "C" gives 12;
-			// MapColor then returns only the lowest-ranked colour found, here magenta.
+			// MapColor then returns only the lowest-ranked colour found, here yellow.
 			return MapColor(int.Parse(snmpValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture));
 		}
 
@@ -45,7 +45,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Bidi
 				{
 					result.Add(mappedColor);
 					// Subtracting the matched bit clears it, letting the next pass find the next
-					// colour; for "C" (12), magenta (2) is removed first, then black (8), giving
+					// colour; for "C" (12), yellow (4) is removed first, then black (8), giving
 					// 0.
 					snmpIntValue -= mappedColor.Value;
 				}
