@@ -37,11 +37,6 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
 
         private static IPrintHelper m_printHelper;
 
-        public static bool IsInitialized
-        {
-            get { return m_printHelper != null; }
-        }
-
         /// <summary>
         /// Sets the print helper of every helper handed out from now on; helpers handed out
         /// before are dropped.

@@ -114,13 +114,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver
             m_constraintChainManager = constraintChainManager;
             m_driverProperties = driverProperties;
 
-            // The factory is shared across instances, so it is initialized once with the first
-            // print helper. Later instances reuse that state and do not re-initialize it with
-            // their own helper.
-            if (!FeatureHelperFactory.IsInitialized)
-            {
-                FeatureHelperFactory.Initialize(m_printHelper);
-            }
+            // The factory is shared across instances, so each instance initializes it with its own
+            // print helper: a later PrintPreferences event must not edit the first event's ticket.
+            FeatureHelperFactory.Initialize(m_printHelper);
 
             // The order of these steps matters. RegisterState reads FeatureList for the first
             // time, which creates every feature view model. The constraint callbacks and the chain
