@@ -1,6 +1,7 @@
 // Stand-in for the Windows printer-extension host (PrinterExtensionLibrary): not the real
 // library, a small replacement written from this program's calls that serves a sample printer from files.
 using System;
+using System.Threading;
 
 namespace PrinterExtensionLibrary
 {
@@ -35,7 +36,10 @@ namespace PrinterExtensionLibrary
     }
 
     /// <summary>
-    /// Registers the app for the events of a driver.
+    /// Registers the app for the events of a driver. When the environment variable
+    /// PRINTER_EXTENSION_SAMPLE_PRINTER names a sample printer folder of that driver, one
+    /// PrintPreferences event for it is posted to the caller's SynchronizationContext (the thread
+    /// pool when there is none).
     /// </summary>
     public class PrinterExtensionManager
     {
@@ -43,7 +47,29 @@ namespace PrinterExtensionLibrary
 
         public void EnableEvents(Guid printerDriverId)
         {
-            // TODO stand-in: filled in by the stand-in issue.
+            var folder = Environment.GetEnvironmentVariable(SamplePrinter.FolderVariable);
+            if (string.IsNullOrEmpty(folder) || SamplePrinter.GetDriverId(folder) != printerDriverId)
+            {
+                return;
+            }
+            var eventArgs = SamplePrinter.Load(folder);
+            SendOrPostCallback raise = state =>
+            {
+                var handler = OnDriverEvent;
+                if (handler != null)
+                {
+                    handler(this, eventArgs);
+                }
+            };
+            var context = SynchronizationContext.Current;
+            if (context != null)
+            {
+                context.Post(raise, null);
+            }
+            else
+            {
+                ThreadPool.QueueUserWorkItem(state => raise(state));
+            }
         }
 
         public void DisableEvents()
