@@ -75,7 +75,7 @@ namespace Tests.Services
             Assert.Equal("SN0001", device.SerialNumber);
             Assert.Equal("1.0.0", device.FirmwareVersion);
             Assert.Equal("printer-01", device.HostName);
-            Assert.Equal(new Uri("http://192.0.2.10/"), device.PresentationUrl);
+            Assert.Equal(new Uri("http://127.0.0.1/"), device.PresentationUrl);
             Assert.Equal("24", device.MachineWidth);
         }
 
