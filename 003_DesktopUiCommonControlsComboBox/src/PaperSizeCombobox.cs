@@ -31,17 +31,13 @@ namespace DesktopUiCommon.Controls.ComboBox
             DependencyProperty.Register("CustomSizeCommand", typeof(ICommand),
             typeof(PaperSizeCombobox), new PropertyMetadata(null));
 
-        /// <summary>
-        /// The default null is not a valid double default and is rejected when the property is
-        /// registered.
-        /// </summary>
         public static readonly DependencyProperty CustomHeightProperty =
             DependencyProperty.Register("CustomHeightText", typeof(double), 
-            typeof(PaperSizeCombobox), new FrameworkPropertyMetadata(null));
+            typeof(PaperSizeCombobox), new FrameworkPropertyMetadata(0.0));
 
         public static readonly DependencyProperty CustomWidthProperty =
             DependencyProperty.Register("CustomWidthText", typeof(double),
-            typeof(PaperSizeCombobox), new FrameworkPropertyMetadata(null));
+            typeof(PaperSizeCombobox), new FrameworkPropertyMetadata(0.0));
 
         public static readonly DependencyProperty UnitsProperty =
             DependencyProperty.Register("Units", typeof(string),
