@@ -93,7 +93,7 @@ namespace IXVEVO.BRIBERIX.V4.UI.Desktop
             if (e.ChangedButton == MouseButton.Left)
             {
                 // for dragging window
-                Application.Current.MainWindow.DragMove();
+                DragMove();
             }
         }   
     }

@@ -36,7 +36,7 @@ namespace IXVEVO.BRIBERIX.V4.UI.Desktop.UiHelper
             if (onDialogClosed != null)
             {
                 // Any result other than OK, including closing the box, is reported as Cancel.
-                onDialogClosed(this, (result == MessageBoxResult.OK) ? ButtonPressed.OK : ButtonPressed.Cancel);
+                onDialogClosed(this, (result == MessageBoxResult.OK) ? ButtonPressed.ButtonTypeOk : ButtonPressed.ButtonTypeCancel);
             }
         }
     }
