@@ -1,0 +1,93 @@
+using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
+using Xunit;
+
+namespace Tests.Application
+{
+    public class NumberOfCopiesConstraintHandlerTests
+    {
+        [Fact]
+        public void CollateIsHeldForOneCopy()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                var viewModel = preferences.ViewModel;
+                // The sample prints one copy.
+                Assert.True(viewModel.Collate.VisualState.IsConstrained);
+
+                viewModel.Copies.NumberOfCopies = 2;
+                Assert.False(viewModel.Collate.VisualState.IsConstrained);
+            }
+        }
+    }
+
+    public class CropLinesConstraintHandlerTests
+    {
+        [Fact]
+        public void CropLinesHoldRemoveBlankAreas()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                var viewModel = preferences.ViewModel;
+                Assert.False(viewModel.RemoveBlankAreas.VisualState.IsConstrained);
+
+                // Differs from the sample: crop lines ON.
+                viewModel.EnableCropLines.IsChecked = true;
+                Assert.True(viewModel.RemoveBlankAreas.VisualState.IsConstrained);
+                viewModel.EnableCropLines.IsChecked = false;
+                Assert.False(viewModel.RemoveBlankAreas.VisualState.IsConstrained);
+            }
+        }
+    }
+
+    public class RemoveBlankAreasConstraintHandlerTests
+    {
+        [Theory]
+        [InlineData(ButtonPressed.ButtonTypeOk)]
+        [InlineData(ButtonPressed.ButtonTypeCancel)]
+        public void OnPdfNoRotationAsksToStopRemovingBlankAreas(ButtonPressed answer)
+        {
+            // Differs from the sample: a PDF driver.
+            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetDriverProperty(folder, "PDL", "PDF")))
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                var viewModel = preferences.ViewModel;
+                // Rotated by 90 degrees, then blank areas removed, which holds crop lines.
+                ConstraintSteps.Choose(viewModel.Rotate, "Rotate90");
+                viewModel.RemoveBlankAreas.IsChecked = true;
+                Assert.True(viewModel.EnableCropLines.VisualState.IsConstrained);
+                Assert.True(ConstraintSteps.IsConstrained(viewModel.Rotate, "None"));
+                preferences.User.Answer = answer;
+                ConstraintSteps.Choose(viewModel.Rotate, "None");
+
+                Assert.Equal(1, preferences.User.DialogsShown);
+                var ticket = preferences.PressOk();
+                bool ok = answer == ButtonPressed.ButtonTypeOk;
+                Assert.Equal(ok ? "None" : "Rotate90", SamplePreferences.Option(ticket, "JobRotate"));
+                Assert.Equal(ok ? "OFF" : "ON", SamplePreferences.Option(ticket, "JobRemoveBlankAreas"));
+            }
+        }
+    }
+
+    public class UsingPassThroughConstraintHandlerTests
+    {
+        [Fact]
+        public void PassThroughHoldsOrientationPaperSizeAndResolution()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                var viewModel = preferences.ViewModel;
+                // Differs from the sample: pass-through on.
+                ConstraintSteps.Choose(viewModel.UsingPassThroughViewModel, "_1");
+                Assert.True(viewModel.Orientations.VisualState.IsConstrained);
+                Assert.True(viewModel.PaperSizes.VisualState.IsConstrained);
+                Assert.True(viewModel.PageResolution.VisualState.IsConstrained);
+
+                ConstraintSteps.Choose(viewModel.UsingPassThroughViewModel, "_0");
+                Assert.False(viewModel.PaperSizes.VisualState.IsConstrained);
+            }
+        }
+    }
+}

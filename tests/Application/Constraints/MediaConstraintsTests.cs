@@ -1,0 +1,72 @@
+using System.IO;
+using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
+using Xunit;
+
+namespace Tests.Application
+{
+    public class BidiPaperSourcePaperTypeMismatchConstraintHandlerTests
+    {
+        [Fact]
+        public void NoReadySourceHoldsTheAutomaticInputBin()
+        {
+            // The sample's bidi answer reports every source not ready.
+            using (var preferences = new SamplePreferences())
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                Assert.True(preferences.ViewModel.PaperSources.VisualState.IsConstrained);
+            }
+        }
+
+        [Fact]
+        public void APaperTypeOtherThanTheLoadedOneIsHeld()
+        {
+            // Differs from the sample: every source ready; roll 2 holds coated paper.
+            using (var preferences = new SamplePreferences(folder =>
+            {
+                var bidi = Path.Combine(folder, "bidi.xml");
+                File.WriteAllText(bidi, File.ReadAllText(bidi).Replace("<BIDI_BLOB>Bw==</BIDI_BLOB>", "<BIDI_BLOB>AA==</BIDI_BLOB>"));
+            }))
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                var viewModel = preferences.ViewModel;
+                Assert.False(viewModel.PaperSources.VisualState.IsConstrained);
+                ConstraintSteps.Choose(viewModel.PaperSources, "Roll2");
+                ConstraintSteps.Choose(viewModel.PaperTypes, "Plainpaper");
+                Assert.True(viewModel.PaperTypes.VisualState.IsConstrained);
+
+                ConstraintSteps.Choose(viewModel.PaperTypes, "CoatedPaper");
+                Assert.False(viewModel.PaperTypes.VisualState.IsConstrained);
+            }
+        }
+    }
+
+    public class VerticalCutterPageSizeConstraintHandlerTests
+    {
+        [Theory]
+        [InlineData(ButtonPressed.ButtonTypeOk)]
+        [InlineData(ButtonPressed.ButtonTypeCancel)]
+        public void APaperBelowTheCutterWidthAsksToTurnTheCutterOff(ButtonPressed answer)
+        {
+            // Differs from the sample: the cutter needs 300 mm, so A4 is below it on both edges.
+            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetDriverProperty(folder, "MinVCutterWidthInMicrons", "300000")))
+            {
+                ConstraintSteps.WaitForLoadedPaper(preferences);
+                var viewModel = preferences.ViewModel;
+                // The paper size combo shows the most-used list, which Cancel's restore updates.
+                Assert.NotEmpty(viewModel.PaperSizes.Mfu.MfuList);
+                // A2, then the vertical cutter ON, then back to A4.
+                ConstraintSteps.Choose(viewModel.PaperSizes, "ISOA2");
+                viewModel.EnableVerticalCutter.IsChecked = true;
+                Assert.True(ConstraintSteps.IsConstrained(viewModel.PaperSizes, "ISOA4"));
+                preferences.User.Answer = answer;
+                ConstraintSteps.Choose(viewModel.PaperSizes, "ISOA4");
+
+                Assert.Equal(1, preferences.User.DialogsShown);
+                var ticket = preferences.PressOk();
+                bool ok = answer == ButtonPressed.ButtonTypeOk;
+                Assert.Equal(ok ? "ISOA4" : "ISOA2", SamplePreferences.Option(ticket, "PageMediaSize"));
+                Assert.Equal(ok ? "OFF" : "ON", SamplePreferences.Option(ticket, "JobEnableVerticalCutter"));
+            }
+        }
+    }
+}
