@@ -97,6 +97,19 @@ namespace Tests.Application
             return Option(XDocument.Load(Path.Combine(SampleFolder, "ticket.xml")), feature);
         }
 
+        /// <summary>
+        /// Selects an option, by qualified name such as "psk:CustomSquare", in a folder's ticket.xml.
+        /// </summary>
+        public static void SetTicketOption(string folder, string feature, string option)
+        {
+            var path = Path.Combine(folder, "ticket.xml");
+            var ticket = XDocument.Load(path);
+            var featureElement = ticket.Descendants(Psf + "Feature")
+                .First(element => LocalName((string)element.Attribute("name")) == feature);
+            featureElement.Element(Psf + "Option").ReplaceWith(new XElement(Psf + "Option", new XAttribute("name", option)));
+            ticket.Save(path);
+        }
+
         public void Dispose()
         {
             Directory.Delete(Folder, true);

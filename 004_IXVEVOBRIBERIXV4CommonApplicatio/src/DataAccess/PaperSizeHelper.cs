@@ -273,6 +273,13 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
                     index++;
                 }
             }
+
+            // The stored custom papers ("name&width&height", one a line) follow, named as the
+            // paper list names the custom size it adds.
+            foreach (var paper in m_printHelper.CustomPapersList.Split('\n').Where(paper => paper.Length > 0).Select(paper => paper.Split('&')))
+            {
+                m_paperSizesList.Add(new PageSizeFeatureOption("_" + paper[0], paper[0], index++, XmlNamespaces.PrivateNamespace, uint.Parse(paper[1]), uint.Parse(paper[2])));
+            }
         }
 
         #endregion
