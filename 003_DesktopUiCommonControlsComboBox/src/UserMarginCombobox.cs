@@ -1,12 +1,11 @@
-using System;
 using System.Windows;
 using System.Windows.Input;
 
 namespace DesktopUiCommon.Controls.ComboBox
 {
     /// <summary>
-    /// The user-margin combo: each time its drop-down opens it runs ChangeListCommand, which
-    /// shows the standard or the restricted margin list for the current layout.
+    /// The user-margin combo: when the margins layout switches between standard and restricted
+    /// margins (IsStandardMargins), it runs ChangeListCommand, which shows the matching list.
     /// </summary>
     public class UserMarginCombobox : System.Windows.Controls.ComboBox
     {
@@ -14,20 +13,31 @@ namespace DesktopUiCommon.Controls.ComboBox
             DependencyProperty.Register("ChangeListCommand", typeof(ICommand),
             typeof(UserMarginCombobox), new PropertyMetadata(null));
 
+        public static readonly DependencyProperty IsStandardMarginsProperty =
+            DependencyProperty.Register("IsStandardMargins", typeof(bool),
+            typeof(UserMarginCombobox), new PropertyMetadata(false, OnIsStandardMarginsChanged));
+
         public ICommand ChangeListCommand
         {
             get { return (ICommand)GetValue(ChangeListCommandProperty); }
             set { SetValue(ChangeListCommandProperty, value); }
         }
 
-        protected override void OnDropDownOpened(EventArgs e)
+        public bool IsStandardMargins
         {
-            if (ChangeListCommand != null && ChangeListCommand.CanExecute(null))
-            {
-                ChangeListCommand.Execute(null);
-            }
+            get { return (bool)GetValue(IsStandardMarginsProperty); }
+            set { SetValue(IsStandardMarginsProperty, value); }
+        }
 
-            base.OnDropDownOpened(e);
+        private static void OnIsStandardMarginsChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            // The first binding of the value, before the control is loaded, keeps the saved margin.
+            var combobox = (UserMarginCombobox)sender;
+            var command = combobox.ChangeListCommand;
+            if (combobox.IsLoaded && command != null && command.CanExecute(null))
+            {
+                command.Execute(null);
+            }
         }
     }
 }
