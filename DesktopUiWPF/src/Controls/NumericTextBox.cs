@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -10,15 +11,23 @@ namespace DesktopUiWPF.Controls
     /// </summary>
     public class NumericTextBox : TextBox
     {
-        public NumericTextBox()
+        public static readonly DependencyProperty MinimumProperty =
+            DependencyProperty.Register("Minimum", typeof(double), typeof(NumericTextBox), new PropertyMetadata(double.MinValue));
+
+        public static readonly DependencyProperty MaximumProperty =
+            DependencyProperty.Register("Maximum", typeof(double), typeof(NumericTextBox), new PropertyMetadata(double.MaxValue));
+
+        public double Minimum
         {
-            Minimum = double.MinValue;
-            Maximum = double.MaxValue;
+            get { return (double)GetValue(MinimumProperty); }
+            set { SetValue(MinimumProperty, value); }
         }
 
-        public double Minimum { get; set; }
-
-        public double Maximum { get; set; }
+        public double Maximum
+        {
+            get { return (double)GetValue(MaximumProperty); }
+            set { SetValue(MaximumProperty, value); }
+        }
 
         /// <summary>
         /// Brings the box's text back within its current limits; text that is no number is left
