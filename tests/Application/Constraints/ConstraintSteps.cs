@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -9,8 +9,8 @@ using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver;
 namespace Tests.Application
 {
     /// <summary>
-    /// What the constraint tests set as the UI and the printer folder would: a list choice by
-    /// option name, and edits of the copied printer folder before it is loaded.
+    /// What the constraint tests do as the UI and the app would: open the preferences, choose in a
+    /// list by option name, and edit the copied driver properties before they are loaded.
     /// </summary>
     internal static class ConstraintSteps
     {
@@ -28,17 +28,26 @@ namespace Tests.Application
         }
 
         /// <summary>
-        /// Waits for the queue's bidi answer (raised on the thread pool) to reach the driver state,
-        /// so that it does not arrive while a test drives the choices.
+        /// Opens the preferences as 002's App does on the WPF dispatcher: what the constructor
+        /// posts (the queue's bidi answer) runs on this thread once the constructor has returned,
+        /// not on the thread pool while the constraint chain is still being built.
         /// </summary>
-        public static void WaitForLoadedPaper(SamplePreferences preferences)
+        public static SamplePreferences Open(Action<string> prepare = null)
         {
-            var watch = Stopwatch.StartNew();
-            while (preferences.State.GetFeatureCurrentOption("CurrentLoadedPaper") == null && watch.ElapsedMilliseconds < 5000)
+            var previous = SynchronizationContext.Current;
+            var dispatcher = new PostedWork();
+            SynchronizationContext.SetSynchronizationContext(dispatcher);
+            try
             {
-                Thread.Sleep(10);
+                var preferences = new SamplePreferences(prepare);
+                dispatcher.Run();
+                Xunit.Assert.NotNull(preferences.State.GetFeatureCurrentOption("CurrentLoadedPaper"));
+                return preferences;
             }
-            Xunit.Assert.NotNull(preferences.State.GetFeatureCurrentOption("CurrentLoadedPaper"));
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
         }
 
         /// <summary>
@@ -52,18 +61,23 @@ namespace Tests.Application
             properties.Save(file);
         }
 
-        /// <summary>
-        /// Selects an option (a qualified name such as "ns0000:Stacker") in the copied ticket.xml.
-        /// </summary>
-        public static void SetTicketOption(string folder, string feature, string qualifiedOption)
+        private sealed class PostedWork : SynchronizationContext
         {
-            var file = Path.Combine(folder, "ticket.xml");
-            var ticket = XDocument.Load(file);
-            XNamespace psf = ticket.Root.Name.Namespace;
-            var featureElement = ticket.Root.Elements(psf + "Feature")
-                .First(element => ((string)element.Attribute("name")).EndsWith(":" + feature, StringComparison.Ordinal));
-            featureElement.Element(psf + "Option").SetAttributeValue("name", qualifiedOption);
-            ticket.Save(file);
+            private readonly Queue<KeyValuePair<SendOrPostCallback, object>> m_posted = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                m_posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+            }
+
+            public void Run()
+            {
+                while (m_posted.Count > 0)
+                {
+                    var work = m_posted.Dequeue();
+                    work.Key(work.Value);
+                }
+            }
         }
     }
 }

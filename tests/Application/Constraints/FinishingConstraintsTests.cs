@@ -1,3 +1,4 @@
+using System.IO;
 using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
 using Xunit;
 
@@ -8,9 +9,8 @@ namespace Tests.Application
         [Fact]
         public void CollateIsHeldForOneCopy()
         {
-            using (var preferences = new SamplePreferences())
+            using (var preferences = ConstraintSteps.Open())
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 // The sample prints one copy.
                 Assert.True(viewModel.Collate.VisualState.IsConstrained);
@@ -26,9 +26,8 @@ namespace Tests.Application
         [Fact]
         public void CropLinesHoldRemoveBlankAreas()
         {
-            using (var preferences = new SamplePreferences())
+            using (var preferences = ConstraintSteps.Open())
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 Assert.False(viewModel.RemoveBlankAreas.VisualState.IsConstrained);
 
@@ -48,10 +47,14 @@ namespace Tests.Application
         [InlineData(ButtonPressed.ButtonTypeCancel)]
         public void OnPdfNoRotationAsksToStopRemovingBlankAreas(ButtonPressed answer)
         {
-            // Differs from the sample: a PDF driver.
-            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetDriverProperty(folder, "PDL", "PDF")))
+            // Differs from the sample: a PDF driver, whose custom paper size is PSCustomMediaSize.
+            using (var preferences = ConstraintSteps.Open(folder =>
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
+                ConstraintSteps.SetDriverProperty(folder, "PDL", "PDF");
+                var capabilities = Path.Combine(folder, "capabilities.xml");
+                File.WriteAllText(capabilities, File.ReadAllText(capabilities).Replace("psk:CustomMediaSize", "psk:PSCustomMediaSize"));
+            }))
+            {
                 var viewModel = preferences.ViewModel;
                 // Rotated by 90 degrees, then blank areas removed, which holds crop lines.
                 ConstraintSteps.Choose(viewModel.Rotate, "Rotate90");
@@ -75,9 +78,8 @@ namespace Tests.Application
         [Fact]
         public void PassThroughHoldsOrientationPaperSizeAndResolution()
         {
-            using (var preferences = new SamplePreferences())
+            using (var preferences = ConstraintSteps.Open())
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 // Differs from the sample: pass-through on.
                 ConstraintSteps.Choose(viewModel.UsingPassThroughViewModel, "_1");

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
 using Xunit;
 
@@ -10,9 +11,8 @@ namespace Tests.Application
         public void NoReadySourceHoldsTheAutomaticInputBin()
         {
             // The sample's bidi answer reports every source not ready.
-            using (var preferences = new SamplePreferences())
+            using (var preferences = ConstraintSteps.Open())
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 Assert.True(preferences.ViewModel.PaperSources.VisualState.IsConstrained);
             }
         }
@@ -21,20 +21,19 @@ namespace Tests.Application
         public void APaperTypeOtherThanTheLoadedOneIsHeld()
         {
             // Differs from the sample: every source ready; roll 2 holds coated paper.
-            using (var preferences = new SamplePreferences(folder =>
+            using (var preferences = ConstraintSteps.Open(folder =>
             {
                 var bidi = Path.Combine(folder, "bidi.xml");
                 File.WriteAllText(bidi, File.ReadAllText(bidi).Replace("<BIDI_BLOB>Bw==</BIDI_BLOB>", "<BIDI_BLOB>AA==</BIDI_BLOB>"));
             }))
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 Assert.False(viewModel.PaperSources.VisualState.IsConstrained);
                 ConstraintSteps.Choose(viewModel.PaperSources, "Roll2");
-                ConstraintSteps.Choose(viewModel.PaperTypes, "Plainpaper");
+                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Plain Paper");
                 Assert.True(viewModel.PaperTypes.VisualState.IsConstrained);
 
-                ConstraintSteps.Choose(viewModel.PaperTypes, "CoatedPaper");
+                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Coated Paper");
                 Assert.False(viewModel.PaperTypes.VisualState.IsConstrained);
             }
         }
@@ -48,18 +47,16 @@ namespace Tests.Application
         public void APaperBelowTheCutterWidthAsksToTurnTheCutterOff(ButtonPressed answer)
         {
             // Differs from the sample: the cutter needs 300 mm, so A4 is below it on both edges.
-            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetDriverProperty(folder, "MinVCutterWidthInMicrons", "300000")))
+            using (var preferences = ConstraintSteps.Open(folder => ConstraintSteps.SetDriverProperty(folder, "MinVCutterWidthInMicrons", "300000")))
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
-                // The paper size combo shows the most-used list, which Cancel's restore updates.
-                Assert.NotEmpty(viewModel.PaperSizes.Mfu.MfuList);
-                // A2, then the vertical cutter ON, then back to A4.
-                ConstraintSteps.Choose(viewModel.PaperSizes, "ISOA2");
+                // A2, then the vertical cutter ON, then back to A4 from the most-used list.
+                PaperTests.ChooseFromList(viewModel.PaperSizes.Mfu, "A2");
                 viewModel.EnableVerticalCutter.IsChecked = true;
                 Assert.True(ConstraintSteps.IsConstrained(viewModel.PaperSizes, "ISOA4"));
                 preferences.User.Answer = answer;
-                ConstraintSteps.Choose(viewModel.PaperSizes, "ISOA4");
+                var mostUsed = viewModel.PaperSizes.Mfu;
+                mostUsed.MfuSelectedIndex = mostUsed.MfuList.ToList().FindIndex(option => option.DisplayName == "A4");
 
                 Assert.Equal(1, preferences.User.DialogsShown);
                 var ticket = preferences.PressOk();

@@ -11,9 +11,8 @@ namespace Tests.Application
         [InlineData(ButtonPressed.ButtonTypeCancel)]
         public void LeavingTheStackerWithHoldOnAsksToTurnHoldOff(ButtonPressed answer)
         {
-            using (var preferences = new SamplePreferences())
+            using (var preferences = ConstraintSteps.Open())
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 // The sample's output bin is AutoSelect: hold for attended mode needs the stacker.
                 Assert.True(viewModel.HoldForAttendedMode.VisualState.IsConstrained);
@@ -41,9 +40,8 @@ namespace Tests.Application
         public void FolderStylesAreFreeOnlyWithTheFolderBin()
         {
             // Differs from the sample: alignment KeepRight, so the folder bin needs no dialog.
-            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetTicketOption(folder, "JobAlignment", "ns0000:KeepRight")))
+            using (var preferences = ConstraintSteps.Open(folder => SamplePreferences.SetTicketOption(folder, "JobAlignment", "ns0000:KeepRight")))
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 Assert.True(viewModel.JobFolderStyle.VisualState.IsConstrained);
 
@@ -63,9 +61,8 @@ namespace Tests.Application
         [InlineData(ButtonPressed.ButtonTypeCancel)]
         public void TheFolderBinAsksToAlignRight(ButtonPressed answer)
         {
-            using (var preferences = new SamplePreferences())
+            using (var preferences = ConstraintSteps.Open())
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 // The sample aligns left, which the folder bin cannot.
                 Assert.True(ConstraintSteps.IsConstrained(viewModel.OutputBin, "Folder"));
@@ -90,13 +87,12 @@ namespace Tests.Application
         public void AChoiceNoHandlerResolvesIsAWarningTheUserOverrules()
         {
             // Differs from the sample: folder bin aligned right, which holds the left alignment.
-            using (var preferences = new SamplePreferences(folder =>
+            using (var preferences = ConstraintSteps.Open(folder =>
             {
-                ConstraintSteps.SetTicketOption(folder, "JobOutputBin", "ns0000:Folder");
-                ConstraintSteps.SetTicketOption(folder, "JobAlignment", "ns0000:KeepRight");
+                SamplePreferences.SetTicketOption(folder, "JobOutputBin", "ns0000:Folder");
+                SamplePreferences.SetTicketOption(folder, "JobAlignment", "ns0000:KeepRight");
             }))
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 ConstraintSteps.Choose(preferences.ViewModel.JobMarginsPolicy, "KeepLeft");
 
                 Assert.Equal(ConstraintDialogCategory.OVERRULE, preferences.User.LastCategory);
@@ -110,14 +106,13 @@ namespace Tests.Application
         {
             // Differs from the sample: a paper type that cannot be folded, so the folder bin is
             // held by the paper type and by the left alignment.
-            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetTicketOption(folder, "PageMediaType", "ns0000:PosterMattePaper")))
+            using (var preferences = ConstraintSteps.Open(folder => SamplePreferences.SetTicketOption(folder, "PageMediaType", "ns0000:PosterMattePaper")))
             {
-                ConstraintSteps.WaitForLoadedPaper(preferences);
                 var viewModel = preferences.ViewModel;
                 ConstraintSteps.Choose(viewModel.JobMarginsPolicy, "KeepRight");
                 Assert.True(ConstraintSteps.IsConstrained(viewModel.OutputBin, "Folder"));
 
-                ConstraintSteps.Choose(viewModel.PaperTypes, "Plainpaper");
+                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Plain Paper");
                 Assert.False(ConstraintSteps.IsConstrained(viewModel.OutputBin, "Folder"));
                 Assert.Equal(0, preferences.User.DialogsShown);
             }
