@@ -338,7 +338,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.Mfu
 			{
 				// When the option is absent, the bottom entry is evicted and the new option is
 				// inserted at the top, keeping the list length fixed.
-				m_mfuInformation.RemoveAt(m_mfuList.Count - 1);
+				m_mfuInformation.RemoveAt(MfuList.Count - 1);
 				m_mfuInformation.InsertAtTop(m_featureListViewModel.GetOptionViewModelByOptionIndex(optionIndex));
 				// The new item is selected at NumberOfTopOptions, which sits just after the top
 				// options.

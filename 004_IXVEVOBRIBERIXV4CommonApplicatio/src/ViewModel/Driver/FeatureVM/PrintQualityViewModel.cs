@@ -248,10 +248,16 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         /// <summary>
         /// A new paper type has its own slider map. The maximum is updated before the index so the
         /// new default position lies inside the slider range. In simple mode the assignment also
-        /// uploads that position's print mode.
+        /// uploads that position's print mode. The paper type already held, which Cancel in the
+        /// constraint dialog announces again, keeps the slider where it is.
         /// </summary>
         private void OnMediaTypeChanged(object sender, SelectedIndexEventArgs selectedIndexEventArgs)
         {
+            if (selectedIndexEventArgs.Option.OptionName == m_driverState.GetFeatureCurrentOption("PageMediaType").OptionName)
+            {
+                return;
+            }
+
             m_currentSliderInfo = m_paperTypeInformationProvider.GetSliderInformationForPaperType(selectedIndexEventArgs.Option.OptionName);
             UpdateMaxSliderPosition();
 
