@@ -200,9 +200,11 @@ namespace PrinterExtensionLibrary
             }
             set
             {
+                // Copied before the old option goes, so the feature's own option can be set again.
                 var element = Element;
-                element.Elements(PrintSchema.Psf + "Option").Remove();
+                var previous = element.Elements(PrintSchema.Psf + "Option").ToList();
                 PrintSchema.CopyInto(((PrintSchemaOption)value).Element, element);
+                previous.Remove();
             }
         }
 
