@@ -1,0 +1,112 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using IXVEVO.BRIBERIX.V4.Common.Application.VisualState;
+using Xunit;
+
+namespace Tests.Application
+{
+    /// <summary>
+    /// Cancel, the window title, the printer's loaded paper over bidi and the preview's texts.
+    /// </summary>
+    public class ServiceAndPreviewTests
+    {
+        [Fact]
+        public void CancelKeepsTheTicket()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                var ticket = File.ReadAllText(Path.Combine(preferences.Folder, "ticket.xml"));
+                // Sample: Color; the choice is dropped.
+                ColorTests.Choose(preferences.ViewModel.OutputColor, "Grayscale");
+
+                preferences.ViewModel.CancelCommand.Execute(null);
+
+                Assert.True(preferences.Closed);
+                Assert.True(File.Exists(Path.Combine(preferences.Folder, "cancel.txt")));
+                Assert.Equal(ticket, File.ReadAllText(Path.Combine(preferences.Folder, "ticket.xml")));
+            }
+        }
+
+        [Fact]
+        public void WindowTitleNamesTheQueue()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                Assert.Equal("Sample Printer Printing Preferences", preferences.ViewModel.PrintingPreferencesWindowTitle);
+            }
+        }
+
+        /// <summary>
+        /// The queue answers after SendBidiQuery has returned. In this copy every source is ready
+        /// (NotReady 0) and the first roll's media is protected (MediaProtected 2).
+        /// </summary>
+        [Fact]
+        public void LoadedPaperFromThePrinter()
+        {
+            using (var preferences = new SamplePreferences(folder => ReplaceInBidi(folder)))
+            {
+                var bidi = preferences.ViewModel.BidiInformation;
+                var roll1 = (IVisualProtectedState)preferences.ViewModel.PaperSources.OptionList
+                    .First(o => o.FeatureOption.OptionName == "Roll1").VisualState;
+                Assert.True(SpinWait.SpinUntil(() => bidi.PaperSourceList != null && roll1.IsProtected, TimeSpan.FromSeconds(5)));
+
+                // 25920 and 17280 decipoints are 36 and 24 in.
+                Assert.Equal(new[] { "Roll 1", "Roll 2", "Tray" }, bidi.PaperSourceList.Select(s => s.InputSourceName));
+                Assert.EndsWith("36 in", bidi.PaperSourceList[0].InputSourceInformation);
+                Assert.EndsWith("24 in", bidi.PaperSourceList[1].InputSourceInformation);
+                Assert.Equal(new[] { "Roll1" }, preferences.ViewModel.PaperSources.OptionList
+                    .Where(o => ((IVisualProtectedState)o.VisualState).IsProtected).Select(o => o.FeatureOption.OptionName));
+            }
+        }
+
+        [Fact]
+        public void ConceptPreviewMatrixAndPrintSize()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // Sample: no rotation, A4 portrait.
+                ColorTests.Choose(preferences.ViewModel.Rotate, "Rotate90");
+
+                var preview = preferences.ViewModel.ConceptPreview;
+                var matrix = preview.TransformMatrix;
+                Assert.Equal(new double[] { 0, -1, 1, 0, 0, 210000 }, new[] { matrix.M11, matrix.M12, matrix.M21, matrix.M22, matrix.M31, matrix.M32 });
+                Assert.Equal(new double[] { 210000, 297000 }, new[] { preview.PageWidth, preview.PageHeight });
+                Assert.Equal(new double[] { 297000, 210000 }, new[] { preview.ScaledPageWidth, preview.ScaledPageHeight });
+            }
+        }
+
+        [Fact]
+        public void PrintedOnSizeAndPrintingResolutionTexts()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                var pdo = preferences.ViewModel.PdoViewModel;
+                var resolution = preferences.ViewModel.PrintingResolution;
+                // Sample: Standard margins (nothing printed-on shown), plain paper's print mode 1.
+                Assert.Equal(string.Empty, pdo.PrintedOnPageSize);
+                Assert.Equal("1200 x 1200 dpi", resolution.PrintingResolution);
+
+                var margins = preferences.ViewModel.MarginsLayout.PrintWithMarginsViewModel;
+                margins.SelectedIndex = margins.OptionList.FindIndex(o => o.FeatureOption.OptionName == "Oversize");
+                // Photo paper's default slider position is print mode 2.
+                ColorTests.Choose(preferences.ViewModel.PaperTypes, "PhotoGlossPaper");
+
+                var metric = RegionInfo.CurrentRegion.IsMetric;
+                Assert.Equal(metric ? "210 x 297 mm" : "8.27 x 11.69 in", pdo.SelectedPageSize);
+                Assert.Equal(metric ? "210 x 297 mm (margins added)" : "8.27 x 11.69 in (margins added)", pdo.PrintedOnPageSize);
+                Assert.Equal("1200 x 2400 dpi", resolution.PrintingResolution);
+            }
+        }
+
+        private static void ReplaceInBidi(string folder)
+        {
+            var path = Path.Combine(folder, "bidi.xml");
+            File.WriteAllText(path, File.ReadAllText(path)
+                .Replace("<BIDI_BLOB>Bw==</BIDI_BLOB>", "<BIDI_BLOB>AA==</BIDI_BLOB>")
+                .Replace("Source1:MediaProtected\"><BIDI_INT>0", "Source1:MediaProtected\"><BIDI_INT>2"));
+        }
+    }
+}
