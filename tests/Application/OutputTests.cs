@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver;
 using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM;
 using IXVEVO.BRIBERIX.V4.UI.Desktop.ViewModel;
@@ -20,7 +19,7 @@ namespace Tests.Application
         }
 
         /// <summary>
-        /// A plain on/off feature both ways, and JobPrintQualitySettings, whose true option is Custom.
+        /// A plain on/off feature, turned off and turned on.
         /// </summary>
         [Theory]
         [InlineData("Collate", "DocumentCollate", false, "OFF")]
@@ -38,6 +37,9 @@ namespace Tests.Application
             }
         }
 
+        /// <summary>
+        /// The on/off feature whose true option is not ON: JobPrintQualitySettings, true is Custom.
+        /// </summary>
         [Fact]
         public void AdvancedPrintQualityIsTheCustomOption()
         {
@@ -111,6 +113,46 @@ namespace Tests.Application
 
                 Assert.Equal(SamplePreferences.SampleOption("JobAccountId"), SamplePreferences.Option(preferences.PressOk(), "JobAccountId"));
                 Assert.Equal("ACC-7", UserProperties(preferences.Folder).GetString("AccountId"));
+            }
+        }
+
+        /// <summary>
+        /// StorageHelper reads the ticket's option by name in the private namespace; the stored PIN
+        /// is read back from the user property.
+        /// </summary>
+        [Theory]
+        [InlineData("Public")]
+        [InlineData("Personal")]
+        [InlineData("Pin")]
+        public void StorageReadsTheTicketsOption(string option)
+        {
+            using (var preferences = new SamplePreferences(folder =>
+            {
+                ColorTests.ReplaceInTicket(folder, "ns0000:Delete", "ns0000:" + option);
+                UserProperties(folder).SetString("PinId", "1234");
+            }))
+            {
+                var storage = preferences.ViewModel.Storage;
+
+                Assert.Equal(new[] { option == "Public", false, option == "Personal", option == "Pin" },
+                    new[] { storage.IsPublicStorageSelected, storage.IsDeleteStorageSelected, storage.IsPersonalStorageSelected, storage.IsPrivateStorageSelected });
+                Assert.Equal("1234", storage.Pin);
+            }
+        }
+
+        [Fact]
+        public void PinIsKeptOnlyForAPrivateJob()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // Sample: Delete; Personal chosen with a PIN typed.
+                var storage = preferences.ViewModel.Storage;
+                storage.IsDeleteStorageSelected = false;
+                storage.IsPersonalStorageSelected = true;
+                storage.Pin = "1234";
+
+                Assert.Equal("Personal", SamplePreferences.Option(preferences.PressOk(), "JobStorage"));
+                Assert.Equal(string.Empty, preferences.PrintHelper.Pin);
             }
         }
 
