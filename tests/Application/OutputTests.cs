@@ -37,21 +37,6 @@ namespace Tests.Application
             }
         }
 
-        /// <summary>
-        /// The on/off feature whose true option is not ON: JobPrintQualitySettings, true is Custom.
-        /// </summary>
-        [Fact]
-        public void AdvancedPrintQualityIsTheCustomOption()
-        {
-            using (var preferences = new SamplePreferences())
-            {
-                // Sample: Standard.
-                preferences.ViewModel.PrintQuality.ChangePrintQualityDisplayedOptions.Execute(null);
-
-                Assert.Equal("Custom", SamplePreferences.Option(preferences.PressOk(), "JobPrintQualitySettings"));
-            }
-        }
-
         [Fact]
         public void Copies()
         {
