@@ -13,7 +13,7 @@ namespace Tests.Application
             using (var preferences = new SamplePreferences())
             {
                 // Rotated by 90 degrees, so only the sample's horizontal cutter holds manual feed back.
-                ConstraintSteps.Choose(preferences.ViewModel.Rotate, "Rotate90");
+                ColorTests.Choose(preferences.ViewModel.Rotate, "Rotate90");
                 ConstraintSteps.ChooseConstrained(preferences, preferences.ViewModel.PaperSources, "Manual", answer);
 
                 var ticket = preferences.PressOk();
@@ -52,9 +52,9 @@ namespace Tests.Application
             {
                 var autorotate = preferences.ViewModel.AutorotateViewModel;
                 Assert.False(autorotate.VisualState.IsConstrained);
-                ConstraintSteps.Choose(preferences.ViewModel.Rotate, "Rotate90");
+                ColorTests.Choose(preferences.ViewModel.Rotate, "Rotate90");
                 Assert.True(autorotate.VisualState.IsConstrained);
-                ConstraintSteps.Choose(preferences.ViewModel.Rotate, "None");
+                ColorTests.Choose(preferences.ViewModel.Rotate, "None");
                 Assert.False(autorotate.VisualState.IsConstrained);
             }
         }
@@ -69,7 +69,7 @@ namespace Tests.Application
             {
                 // Coated paper, which can print borderless.
                 var viewModel = preferences.ViewModel;
-                ConstraintSteps.Choose(viewModel.PaperTypes, "CoatedPaper");
+                ColorTests.Choose(viewModel.PaperTypes, "CoatedPaper");
                 viewModel.MarginsLayout.IsPrintWithMarginsSelected = false;
                 Assert.True(viewModel.EnableAutoCutter.VisualState.IsConstrained);
                 Assert.True(viewModel.EnableCropLines.VisualState.IsConstrained);

@@ -36,7 +36,7 @@ namespace Tests.Application
                 // Borderless on coated paper; plain paper can't print borderless.
                 var layout = preferences.ViewModel.MarginsLayout;
                 Assert.True(layout.PrintBorderlessViewModel.VisualState.IsConstrained);
-                ConstraintSteps.Choose(preferences.ViewModel.PaperTypes, "CoatedPaper");
+                ColorTests.Choose(preferences.ViewModel.PaperTypes, "CoatedPaper");
                 Assert.False(layout.PrintBorderlessViewModel.VisualState.IsConstrained);
                 layout.IsPrintWithMarginsSelected = false;
                 ConstraintSteps.ChooseConstrained(preferences, preferences.ViewModel.PaperTypes, "Plainpaper", answer);
@@ -77,8 +77,8 @@ namespace Tests.Application
             using (var preferences = new SamplePreferences())
             {
                 // Right alignment and output to the folder; poster matte paper can't be folded.
-                ConstraintSteps.Choose(preferences.ViewModel.JobMarginsPolicy, "KeepRight");
-                ConstraintSteps.Choose(preferences.ViewModel.OutputBin, "Folder");
+                ColorTests.Choose(preferences.ViewModel.JobMarginsPolicy, "KeepRight");
+                ColorTests.Choose(preferences.ViewModel.OutputBin, "Folder");
                 ConstraintSteps.ChooseConstrained(preferences, preferences.ViewModel.PaperTypes, "PosterMattePaper", answer);
 
                 var ticket = preferences.PressOk();
@@ -98,7 +98,7 @@ namespace Tests.Application
             using (var preferences = new SamplePreferences())
             {
                 // Output to the stacker with hold off; photo gloss paper needs the hold.
-                ConstraintSteps.Choose(preferences.ViewModel.OutputBin, "Stacker");
+                ColorTests.Choose(preferences.ViewModel.OutputBin, "Stacker");
                 ConstraintSteps.ChooseConstrained(preferences, preferences.ViewModel.PaperTypes, "PhotoGlossPaper", answer);
 
                 // OK keeps the hold off and the paper, which the window then warns of.
@@ -142,8 +142,8 @@ namespace Tests.Application
                 // Gloss enhancer on the whole page of proofing gloss paper; plain paper takes no gloss.
                 var gloss = preferences.ViewModel.GlossEnhancer;
                 Assert.True(gloss.VisualState.IsConstrained);
-                ConstraintSteps.Choose(preferences.ViewModel.PaperTypes, "ProofingGlossPaper");
-                ConstraintSteps.Choose(gloss, "FullPage");
+                ColorTests.Choose(preferences.ViewModel.PaperTypes, "ProofingGlossPaper");
+                ColorTests.Choose(gloss, "FullPage");
                 ConstraintSteps.ChooseConstrained(preferences, preferences.ViewModel.PaperTypes, "Plainpaper", answer);
 
                 var ticket = preferences.PressOk();
