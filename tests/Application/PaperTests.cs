@@ -90,7 +90,7 @@ namespace Tests.Application
             using (var preferences = new SamplePreferences())
             {
                 // Coated paper instead of the printer's setting.
-                ChooseFromList(preferences.ViewModel.PaperTypes.Mfu, "Coated Paper");
+                ChooseFromList(preferences.ViewModel.PaperTypes.Mfu, "Coated paper");
                 Assert.Equal("CoatedPaper", SamplePreferences.Option(preferences.PressOk(), "PageMediaType"));
             }
         }
