@@ -17,7 +17,7 @@ namespace Tests.Application
         internal static void ChooseFromList(IMfuViewModelAdapter mfu, string displayName)
         {
             mfu.ExpandListCommand.Execute(null);
-            mfu.MfuSelectedIndex = mfu.MfuList.ToList().FindIndex(option => option.DisplayName == displayName);
+            mfu.MfuSelectedIndex = mfu.MfuList.ToList().FindIndex(option => option.DisplayName == displayName && !(option is CategoryHeaderOptionViewModel));
             mfu.ContractListCommand.Execute(null);
         }
 
