@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess;
@@ -36,6 +38,8 @@ namespace Tests.Application
         public readonly MainPreferencesViewModel ViewModel;
         public readonly UserClick User = new UserClick();
         public bool Closed;
+        private readonly UiThread m_uiThread = new UiThread();
+        private readonly SynchronizationContext m_previousContext = SynchronizationContext.Current;
 
         /// <param name="prepare">Edits the copied printer folder before the event is loaded.</param>
         public SamplePreferences(Action<string> prepare = null)
@@ -49,6 +53,7 @@ namespace Tests.Application
         public SamplePreferences(string folder)
         {
             Folder = folder;
+            SynchronizationContext.SetSynchronizationContext(m_uiThread);
 
             // App.InitializeServiceLocator with no config.properties.
             ServiceLocator.Map<IFileManager>(new DesktopFileManager());
@@ -110,8 +115,18 @@ namespace Tests.Application
             ticket.Save(path);
         }
 
+        /// <summary>
+        /// Runs the work posted to the window's thread (the queue's bidi answers and what awaits
+        /// them) until the condition holds, at most five seconds.
+        /// </summary>
+        public bool Pump(Func<bool> until)
+        {
+            return m_uiThread.Pump(until);
+        }
+
         public void Dispose()
         {
+            SynchronizationContext.SetSynchronizationContext(m_previousContext);
             Directory.Delete(Folder, true);
         }
 
@@ -135,6 +150,52 @@ namespace Tests.Application
                 prepare(folder);
             }
             return folder;
+        }
+
+        /// <summary>
+        /// The window's thread: as WPF's dispatcher does, it runs posted work one item at a time on
+        /// the thread that built the preferences, here only when the test pumps it.
+        /// </summary>
+        private sealed class UiThread : SynchronizationContext
+        {
+            private readonly Queue<Action> m_work = new Queue<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                lock (m_work)
+                {
+                    m_work.Enqueue(() => callback(state));
+                }
+            }
+
+            public bool Pump(Func<bool> until)
+            {
+                var deadline = DateTime.UtcNow.AddSeconds(5);
+                while (!until())
+                {
+                    Action work = null;
+                    lock (m_work)
+                    {
+                        if (m_work.Count > 0)
+                        {
+                            work = m_work.Dequeue();
+                        }
+                    }
+                    if (work != null)
+                    {
+                        work();
+                    }
+                    else if (DateTime.UtcNow > deadline)
+                    {
+                        return false;
+                    }
+                    else
+                    {
+                        Thread.Sleep(10);
+                    }
+                }
+                return true;
+            }
         }
 
         /// <summary>

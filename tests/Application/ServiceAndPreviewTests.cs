@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using IXVEVO.BRIBERIX.V4.Common.Application.VisualState;
 using Xunit;
 
@@ -51,7 +50,7 @@ namespace Tests.Application
                 var bidi = preferences.ViewModel.BidiInformation;
                 var roll1 = (IVisualProtectedState)preferences.ViewModel.PaperSources.OptionList
                     .First(o => o.FeatureOption.OptionName == "Roll1").VisualState;
-                Assert.True(SpinWait.SpinUntil(() => bidi.PaperSourceList != null && roll1.IsProtected, TimeSpan.FromSeconds(5)));
+                Assert.True(preferences.Pump(() => bidi.PaperSourceList != null && roll1.IsProtected));
 
                 // 25920 and 17280 decipoints are 36 and 24 in.
                 Assert.Equal(new[] { "Roll 1", "Roll 2", "Tray" }, bidi.PaperSourceList.Select(s => s.InputSourceName));
