@@ -17,7 +17,7 @@ namespace Tests.Application
         internal static void ChooseFromList(IMfuViewModelAdapter mfu, string displayName)
         {
             mfu.ExpandListCommand.Execute(null);
-            mfu.MfuSelectedIndex = mfu.MfuList.ToList().FindIndex(option => option.DisplayName == displayName);
+            mfu.MfuSelectedIndex = mfu.MfuList.ToList().FindIndex(option => option.DisplayName == displayName && !(option is CategoryHeaderOptionViewModel));
             mfu.ContractListCommand.Execute(null);
         }
 
@@ -90,7 +90,7 @@ namespace Tests.Application
             using (var preferences = new SamplePreferences())
             {
                 // Coated paper instead of the printer's setting.
-                ChooseFromList(preferences.ViewModel.PaperTypes.Mfu, "Coated Paper");
+                ChooseFromList(preferences.ViewModel.PaperTypes.Mfu, "Coated paper");
                 Assert.Equal("CoatedPaper", SamplePreferences.Option(preferences.PressOk(), "PageMediaType"));
             }
         }

@@ -1,57 +1,44 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Xml.Linq;
+using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
 using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver;
+using Xunit;
 
 namespace Tests.Application
 {
     /// <summary>
-    /// What the constraint tests do as the UI and the app would: open the preferences, choose in a
-    /// list by option name, and edit the copied driver properties before they are loaded.
+    /// The steps the constraint tests share: picking a constrained option, reading the answer to
+    /// the dialog back from the committed ticket, and editing the copied driver properties.
     /// </summary>
     internal static class ConstraintSteps
     {
         /// <summary>
-        /// Selects the option as the combo box's SelectedIndex binding does.
+        /// Picks an option the rules constrain: it is shown constrained and the choice asks the dialog once.
         /// </summary>
-        public static void Choose(IListViewModel list, string optionName)
+        public static void ChooseConstrained(SamplePreferences preferences, IFeatureListViewModel list, string optionName, ButtonPressed answer)
         {
-            list.SelectedIndex = list.OptionList.FindIndex(option => option.FeatureOption.OptionName == optionName);
-        }
-
-        public static bool IsConstrained(IListViewModel list, string optionName)
-        {
-            return list.OptionList.First(option => option.FeatureOption.OptionName == optionName).VisualState.IsConstrained;
+            Assert.True(list.OptionList.Find(option => option.FeatureOption.OptionName == optionName).VisualState.IsConstrained);
+            preferences.User.Answer = answer;
+            ColorTests.Choose(list, optionName);
+            Assert.Equal(1, preferences.User.DialogsShown);
         }
 
         /// <summary>
-        /// Opens the preferences as 002's App does on the WPF dispatcher: what the constructor
-        /// posts (the queue's bidi answer) runs on this thread once the constructor has returned,
-        /// not on the thread pool while the constraint chain is still being built.
+        /// The feature's committed option is the one OK applies, or after Cancel the one kept.
         /// </summary>
-        public static SamplePreferences Open(Action<string> prepare = null)
+        public static void AssertCommitted(XDocument ticket, ButtonPressed answer, string feature, string afterOk, string afterCancel)
         {
-            var previous = SynchronizationContext.Current;
-            var dispatcher = new PostedWork();
-            SynchronizationContext.SetSynchronizationContext(dispatcher);
-            try
-            {
-                var preferences = new SamplePreferences(prepare);
-                dispatcher.Run();
-                Xunit.Assert.NotNull(preferences.State.GetFeatureCurrentOption("CurrentLoadedPaper"));
-                return preferences;
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
-            }
+            Assert.Equal(answer == ButtonPressed.ButtonTypeOk ? afterOk : afterCancel, SamplePreferences.Option(ticket, feature));
+        }
+
+        public static bool IsConstrained(IFeatureListViewModel list, string optionName)
+        {
+            return list.OptionList.Find(option => option.FeatureOption.OptionName == optionName).VisualState.IsConstrained;
         }
 
         /// <summary>
-        /// Sets a property of the copied driver-properties.xml.
+        /// Sets a property of a folder's driver-properties.xml.
         /// </summary>
         public static void SetDriverProperty(string folder, string name, string value)
         {
@@ -59,25 +46,6 @@ namespace Tests.Application
             var properties = XDocument.Load(file);
             properties.Root.Elements("Property").First(property => (string)property.Attribute("Name") == name).Value = value;
             properties.Save(file);
-        }
-
-        private sealed class PostedWork : SynchronizationContext
-        {
-            private readonly Queue<KeyValuePair<SendOrPostCallback, object>> m_posted = new Queue<KeyValuePair<SendOrPostCallback, object>>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                m_posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-            }
-
-            public void Run()
-            {
-                while (m_posted.Count > 0)
-                {
-                    var work = m_posted.Dequeue();
-                    work.Key(work.Value);
-                }
-            }
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Tests.Application
         [Fact]
         public void CollateIsHeldForOneCopy()
         {
-            using (var preferences = ConstraintSteps.Open())
+            using (var preferences = new SamplePreferences())
             {
                 var viewModel = preferences.ViewModel;
                 // The sample prints one copy.
@@ -26,7 +26,7 @@ namespace Tests.Application
         [Fact]
         public void CropLinesHoldRemoveBlankAreas()
         {
-            using (var preferences = ConstraintSteps.Open())
+            using (var preferences = new SamplePreferences())
             {
                 var viewModel = preferences.ViewModel;
                 Assert.False(viewModel.RemoveBlankAreas.VisualState.IsConstrained);
@@ -48,7 +48,7 @@ namespace Tests.Application
         public void OnPdfNoRotationAsksToStopRemovingBlankAreas(ButtonPressed answer)
         {
             // Differs from the sample: a PDF driver, whose custom paper size is PSCustomMediaSize.
-            using (var preferences = ConstraintSteps.Open(folder =>
+            using (var preferences = new SamplePreferences(folder =>
             {
                 ConstraintSteps.SetDriverProperty(folder, "PDL", "PDF");
                 var capabilities = Path.Combine(folder, "capabilities.xml");
@@ -57,18 +57,14 @@ namespace Tests.Application
             {
                 var viewModel = preferences.ViewModel;
                 // Rotated by 90 degrees, then blank areas removed, which holds crop lines.
-                ConstraintSteps.Choose(viewModel.Rotate, "Rotate90");
+                ColorTests.Choose(viewModel.Rotate, "Rotate90");
                 viewModel.RemoveBlankAreas.IsChecked = true;
                 Assert.True(viewModel.EnableCropLines.VisualState.IsConstrained);
-                Assert.True(ConstraintSteps.IsConstrained(viewModel.Rotate, "None"));
-                preferences.User.Answer = answer;
-                ConstraintSteps.Choose(viewModel.Rotate, "None");
+                ConstraintSteps.ChooseConstrained(preferences, viewModel.Rotate, "None", answer);
 
-                Assert.Equal(1, preferences.User.DialogsShown);
                 var ticket = preferences.PressOk();
-                bool ok = answer == ButtonPressed.ButtonTypeOk;
-                Assert.Equal(ok ? "None" : "Rotate90", SamplePreferences.Option(ticket, "JobRotate"));
-                Assert.Equal(ok ? "OFF" : "ON", SamplePreferences.Option(ticket, "JobRemoveBlankAreas"));
+                ConstraintSteps.AssertCommitted(ticket, answer, "JobRotate", "None", "Rotate90");
+                ConstraintSteps.AssertCommitted(ticket, answer, "JobRemoveBlankAreas", "OFF", "ON");
             }
         }
     }
@@ -78,16 +74,16 @@ namespace Tests.Application
         [Fact]
         public void PassThroughHoldsOrientationPaperSizeAndResolution()
         {
-            using (var preferences = ConstraintSteps.Open())
+            using (var preferences = new SamplePreferences())
             {
                 var viewModel = preferences.ViewModel;
                 // Differs from the sample: pass-through on.
-                ConstraintSteps.Choose(viewModel.UsingPassThroughViewModel, "_1");
+                ColorTests.Choose(viewModel.UsingPassThroughViewModel, "_1");
                 Assert.True(viewModel.Orientations.VisualState.IsConstrained);
                 Assert.True(viewModel.PaperSizes.VisualState.IsConstrained);
                 Assert.True(viewModel.PageResolution.VisualState.IsConstrained);
 
-                ConstraintSteps.Choose(viewModel.UsingPassThroughViewModel, "_0");
+                ColorTests.Choose(viewModel.UsingPassThroughViewModel, "_0");
                 Assert.False(viewModel.PaperSizes.VisualState.IsConstrained);
             }
         }

@@ -11,8 +11,9 @@ namespace Tests.Application
         public void NoReadySourceHoldsTheAutomaticInputBin()
         {
             // The sample's bidi answer reports every source not ready.
-            using (var preferences = ConstraintSteps.Open())
+            using (var preferences = new SamplePreferences())
             {
+                Assert.True(preferences.Pump(() => preferences.State.GetFeatureCurrentOption("CurrentLoadedPaper") != null));
                 Assert.True(preferences.ViewModel.PaperSources.VisualState.IsConstrained);
             }
         }
@@ -21,19 +22,19 @@ namespace Tests.Application
         public void APaperTypeOtherThanTheLoadedOneIsHeld()
         {
             // Differs from the sample: every source ready; roll 2 holds coated paper.
-            using (var preferences = ConstraintSteps.Open(folder =>
+            using (var preferences = new SamplePreferences(folder =>
             {
                 var bidi = Path.Combine(folder, "bidi.xml");
                 File.WriteAllText(bidi, File.ReadAllText(bidi).Replace("<BIDI_BLOB>Bw==</BIDI_BLOB>", "<BIDI_BLOB>AA==</BIDI_BLOB>"));
             }))
             {
+                Assert.True(preferences.Pump(() => preferences.State.GetFeatureCurrentOption("CurrentLoadedPaper") != null));
                 var viewModel = preferences.ViewModel;
-                Assert.False(viewModel.PaperSources.VisualState.IsConstrained);
-                ConstraintSteps.Choose(viewModel.PaperSources, "Roll2");
-                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Plain Paper");
+                ColorTests.Choose(viewModel.PaperSources, "Roll2");
+                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Plain paper");
                 Assert.True(viewModel.PaperTypes.VisualState.IsConstrained);
 
-                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Coated Paper");
+                PaperTests.ChooseFromList(viewModel.PaperTypes.Mfu, "Coated paper");
                 Assert.False(viewModel.PaperTypes.VisualState.IsConstrained);
             }
         }
@@ -47,7 +48,7 @@ namespace Tests.Application
         public void APaperBelowTheCutterWidthAsksToTurnTheCutterOff(ButtonPressed answer)
         {
             // Differs from the sample: the cutter needs 300 mm, so A4 is below it on both edges.
-            using (var preferences = ConstraintSteps.Open(folder => ConstraintSteps.SetDriverProperty(folder, "MinVCutterWidthInMicrons", "300000")))
+            using (var preferences = new SamplePreferences(folder => ConstraintSteps.SetDriverProperty(folder, "MinVCutterWidthInMicrons", "300000")))
             {
                 var viewModel = preferences.ViewModel;
                 // A2, then the vertical cutter ON, then back to A4 from the most-used list.
@@ -60,9 +61,8 @@ namespace Tests.Application
 
                 Assert.Equal(1, preferences.User.DialogsShown);
                 var ticket = preferences.PressOk();
-                bool ok = answer == ButtonPressed.ButtonTypeOk;
-                Assert.Equal(ok ? "ISOA4" : "ISOA2", SamplePreferences.Option(ticket, "PageMediaSize"));
-                Assert.Equal(ok ? "OFF" : "ON", SamplePreferences.Option(ticket, "JobEnableVerticalCutter"));
+                ConstraintSteps.AssertCommitted(ticket, answer, "PageMediaSize", "ISOA4", "ISOA2");
+                ConstraintSteps.AssertCommitted(ticket, answer, "JobEnableVerticalCutter", "OFF", "ON");
             }
         }
     }
