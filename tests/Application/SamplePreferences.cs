@@ -79,6 +79,7 @@ namespace Tests.Application
         /// </summary>
         public XDocument PressOk()
         {
+            RunPending();
             ViewModel.OkCommand.Execute(null);
             Xunit.Assert.True(Closed);
             return XDocument.Load(Path.Combine(Folder, "ticket.xml"));
@@ -122,6 +123,14 @@ namespace Tests.Application
         public bool Pump(Func<bool> until)
         {
             return m_uiThread.Pump(until);
+        }
+
+        /// <summary>
+        /// Runs what waits on the window's thread, as the dispatcher does before the next click.
+        /// </summary>
+        public void RunPending()
+        {
+            m_uiThread.Pump(() => m_uiThread.IsIdle);
         }
 
         public void Dispose()
@@ -168,6 +177,11 @@ namespace Tests.Application
                 }
             }
 
+            public bool IsIdle
+            {
+                get { lock (m_work) { return m_work.Count == 0; } }
+            }
+
             public bool Pump(Func<bool> until)
             {
                 var deadline = DateTime.UtcNow.AddSeconds(5);
@@ -200,7 +214,8 @@ namespace Tests.Application
 
         /// <summary>
         /// The user's click in the constraint dialog: the only double, in place of 002's
-        /// UiNavigation, which shows a WPF message box and dispatches to the WPF thread.
+        /// UiNavigation, which shows a WPF message box; like it, it hands work to the window's
+        /// thread.
         /// </summary>
         internal sealed class UserClick : IUiNavigation
         {
@@ -212,8 +227,9 @@ namespace Tests.Application
 
             public Task SetTaskToDispatcher(Action dispatcherTask)
             {
-                dispatcherTask();
-                return Task.CompletedTask;
+                var done = new TaskCompletionSource<bool>();
+                SynchronizationContext.Current.Post(state => { dispatcherTask(); done.SetResult(true); }, null);
+                return done.Task;
             }
 
             public void ShowConstraintModalDialog(string title, string content, bool isCancelSupported, ConstraintDialogCategory type, Action<object, ButtonPressed> onDialogClosed)

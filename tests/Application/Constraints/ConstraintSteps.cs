@@ -21,6 +21,7 @@ namespace Tests.Application
             Assert.True(list.OptionList.Find(option => option.FeatureOption.OptionName == optionName).VisualState.IsConstrained);
             preferences.User.Answer = answer;
             ColorTests.Choose(list, optionName);
+            preferences.RunPending();
             Assert.Equal(1, preferences.User.DialogsShown);
         }
 
