@@ -56,6 +56,8 @@ namespace Tests.Application
                 Assert.Equal(new[] { "Roll 1", "Roll 2", "Tray" }, bidi.PaperSourceList.Select(s => s.InputSourceName));
                 Assert.EndsWith("36 in", bidi.PaperSourceList[0].InputSourceInformation);
                 Assert.EndsWith("24 in", bidi.PaperSourceList[1].InputSourceInformation);
+                // The tray holds 5953 x 8419 decipoints, the driver's ISOA4.
+                Assert.EndsWith(", A4", bidi.PaperSourceList[2].InputSourceInformation);
                 Assert.Equal(new[] { "Roll1" }, preferences.ViewModel.PaperSources.OptionList
                     .Where(o => ((IVisualProtectedState)o.VisualState).IsProtected).Select(o => o.FeatureOption.OptionName));
             }
