@@ -228,9 +228,9 @@ namespace DesktopUiCommon.Controls.ComboBox
                 }
 
                 // With the width still empty, a height above the portrait maximum flips to
-                // landscape limits; for example, 300 with MaximumHeight 297 swaps so the height
-                // takes MaximumWidth.
-                if (CustomHeightText > MaximumHeight)
+                // landscape limits once; for example, 300 with MaximumHeight 297 swaps so the
+                // height takes MaximumWidth.
+                if (CustomHeightText > MaximumHeight && !m_isSwapped)
                 {
                     m_isSwapped = SwapLimits(m_isSwapped);
                     m_widthTextBox.FormatText(m_widthTextBox);
@@ -267,9 +267,9 @@ namespace DesktopUiCommon.Controls.ComboBox
                     return;
                 }
 
-                // With the height still empty, a width above MaximumWidth toggles the limits, the
-                // width counterpart of the height check.
-                if (CustomWidthText > MaximumWidth)
+                // With the height still empty, a width above MaximumWidth flips to landscape limits
+                // once, the width counterpart of the height check.
+                if (CustomWidthText > MaximumWidth && !m_isSwapped)
                 {
                     m_isSwapped = SwapLimits(m_isSwapped);
                     m_heightTextBox.FormatText(m_heightTextBox);
@@ -286,6 +286,12 @@ namespace DesktopUiCommon.Controls.ComboBox
             m_widthTextBox.Text = string.Empty;
             m_heightTextBox.Text = string.Empty;
             IsButtonEnabled = false;
+
+            // The empty boxes start the next entry from the portrait limits.
+            if (m_isSwapped)
+            {
+                m_isSwapped = SwapLimits(m_isSwapped);
+            }
         }
 
         /// <summary>
