@@ -101,8 +101,8 @@ namespace DesktopUiCommon.Controls.ComboBox
                 m_moreButton.Click += MoreButtonOnClick;
             }
 
-            // Subscribed on every template application, so a re-applied template adds the handler
-            // again and it runs once per subscription.
+            // Removed first, so a re-applied template leaves a single subscription.
+            DropDownClosed -= OnDropDownClosed;
             DropDownClosed += OnDropDownClosed;
 
             m_itemTemplateSelector = ItemTemplateSelector as ExpandableComboboxItemTemplateSelector;
