@@ -269,6 +269,13 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.Mfu
 		{
 			List<string> options = new List<string>();
 
+			// The expanded list's headers map to no option, so it is contracted first, as closing
+			// the drop-down does.
+			if (MfuList == m_expandedList)
+			{
+				ContractCommand(null);
+			}
+
 			// Option indices are translated through the helper's list, so they must still be valid
 			// indices there.
 			for (int i = 0; i < MfuList.Count; i++)
