@@ -125,9 +125,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver
         }
 
         /// <summary>
-        /// MfuSelectedIndex points at the last entry, which is the selected option only when it was
-        /// newly added; if it was already an initial option, the index still points at the last
-        /// entry.
+        /// MfuSelectedIndex points at the selected option, whether it was newly added or was
+        /// already an initial option.
         /// </summary>
         private void AddSelectedItemToMfu(MfuInformation result)
         {
@@ -136,7 +135,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver
             {
                 result.Add(selectedOption);
             }
-            result.MfuSelectedIndex = result.Count - 1;
+            result.MfuSelectedIndex = result.GetMfuIndexFromOptionIndex(selectedOption.OptionIndex);
         }
 
         private void SelectedItemCallback(int index)
