@@ -353,14 +353,15 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver
                     m_optionVmDictionaryByDisplayName[option.DisplayName] = ovm;
                     m_optionVmList.Add(ovm);
                     // Maps the driver index to the position in m_optionVmList, since repeats make
-                    // the two differ.
-                    m_optionIndexToUiIndex.Add(option.Index, len);
+                    // the two differ; a driver index that now holds another option is mapped anew.
+                    m_optionIndexToUiIndex[option.Index] = len;
                     len++;
                 }
-                else
+                else if (m_optionVmDictionaryByOptionName[option.OptionName].OptionIndex != option.Index)
                 {
-                    // A repeat before the selected option moves the cached selection back by one,
-                    // because the UI list has one less entry than the driver list.
+                    // An option loaded before under the same index is no repeat. A repeat before
+                    // the selected option moves the cached selection back by one, because the UI
+                    // list has one less entry than the driver list.
                     if (option.Index < selectedIndex)
                     {
                         m_selectedIndex = (m_selectedIndex - 1);
@@ -368,8 +369,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver
                     else if (option.Index == selectedIndex)
                     {
                         // When the repeat is the selected option itself, the selection becomes the
-                        // driver index of the option kept under that name.
-                        m_selectedIndex = m_optionVmDictionaryByOptionName[option.OptionName].OptionIndex;
+                        // UI position of the option kept under that name.
+                        m_selectedIndex = m_optionIndexToUiIndex[m_optionVmDictionaryByOptionName[option.OptionName].OptionIndex];
                     }
 
                     ServiceLocator.GetService<ILogger>().WriteWarning(
