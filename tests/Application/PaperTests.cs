@@ -46,6 +46,40 @@ namespace Tests.Application
         }
 
         [Fact]
+        public void PaperSizeChosenInTheOpenListIsKeptOnOk()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // A2 picked from the expanded list, then OK before the list is closed.
+                var mfu = preferences.ViewModel.PaperSizes.Mfu;
+                mfu.ExpandListCommand.Execute(null);
+                mfu.MfuSelectedIndex = mfu.MfuList.ToList().FindIndex(option => option.DisplayName == "A2" && !(option is CategoryHeaderOptionViewModel));
+                Assert.Equal("ISOA2", SamplePreferences.Option(preferences.PressOk(), "PageMediaSize"));
+                Assert.StartsWith("ISOA2\n", preferences.PrintHelper.GetUserProperty("MFUPaperSize"));
+            }
+        }
+
+        [Fact]
+        public void CustomPaperSizeInASecondWindow()
+        {
+            // A custom size in one preferences window, then another in the next window of the same app.
+            using (var first = new SamplePreferences())
+            {
+                first.ViewModel.CustomPageSizesViewModel.WidthCustom = 300;
+                first.ViewModel.CustomPageSizesViewModel.HeightCustom = 400;
+                first.ViewModel.PaperSizes.Mfu.CustomSizeListCommand.Execute(null);
+                first.PressOk();
+            }
+            using (var second = new SamplePreferences())
+            {
+                second.ViewModel.CustomPageSizesViewModel.WidthCustom = 500;
+                second.ViewModel.CustomPageSizesViewModel.HeightCustom = 700;
+                second.ViewModel.PaperSizes.Mfu.CustomSizeListCommand.Execute(null);
+                Assert.Equal("CustomMediaSize", SamplePreferences.Option(second.PressOk(), "PageMediaSize"));
+            }
+        }
+
+        [Fact]
         public void CustomPaperSizeIsFoundAgainOnReopening()
         {
             using (var preferences = new SamplePreferences())
