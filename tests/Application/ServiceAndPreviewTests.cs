@@ -2,7 +2,9 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using IXVEVO.BRIBERIX.V4.Common.Application.VisualState;
+using IXVEVO.BRIBERIX.V4.Common.Services.Bidi;
 using Xunit;
 
 namespace Tests.Application
@@ -60,6 +62,24 @@ namespace Tests.Application
                 Assert.EndsWith(", A4", bidi.PaperSourceList[2].InputSourceInformation);
                 Assert.Equal(new[] { "Roll1" }, preferences.ViewModel.PaperSources.OptionList
                     .Where(o => ((IVisualProtectedState)o.VisualState).IsProtected).Select(o => o.FeatureOption.OptionName));
+            }
+        }
+
+        /// <summary>
+        /// A printer-status query sent while the window's loaded-paper queries are pending gets the
+        /// answer to its own query.
+        /// </summary>
+        [Fact]
+        public async Task PrinterStatusWhileTheLoadedPaperIsPending()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                var ink = new BidiService(null).GetInkSystemInfoAsync(preferences.EventArgs.Queue);
+                var bidi = preferences.ViewModel.BidiInformation;
+                Assert.True(preferences.Pump(() => ink.IsCompleted && bidi.PaperSourceList != null));
+
+                Assert.Equal(2, (await ink).PrintHeadsList.Count());
+                Assert.Equal(3, bidi.PaperSourceList.Count);
             }
         }
 

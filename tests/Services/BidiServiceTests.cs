@@ -79,6 +79,16 @@ namespace Tests.Services
             Assert.Equal("24", device.MachineWidth);
         }
 
+        [Fact]
+        public async Task DeviceInfoWithARelativePresentationUrl()
+        {
+            DeviceInfo device = await Service("bidi-relative-url.xml").GetDeviceInfoAsync(null);
+
+            // The URL is left out; the other fields are still read.
+            Assert.Null(device.PresentationUrl);
+            Assert.Equal("SN0003", device.SerialNumber);
+        }
+
         [Theory]
         [InlineData("bidi-response.xml", "Sample Printer 1", 3, 2)]
         // Without a product name the serial number names the printer; without NotReady no

@@ -31,6 +31,25 @@ namespace Tests.Services
             Assert.Equal(expected, m_service.LocalizeOptionName(feature, option));
         }
 
+        /// <summary>
+        /// Turkish upper-cases 'i' to a dotted capital, which no resource key holds.
+        /// </summary>
+        [Fact]
+        public void NamesWithAnIUnderATurkishCulture()
+        {
+            CultureInfo previous = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                Assert.Equal("Roll 1", m_service.LocalizeOptionName("JobInputBin", "Roll1"));
+                Assert.Equal("Paper type", m_service.LocalizeFeatureName("PageMediaType"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = previous;
+            }
+        }
+
         [Fact]
         public void GetOptionStrIdJoinsFeatureAndOption()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using IXVEVO.BRIBERIX.V4.Common.Services;
 using IXVEVO.BRIBERIX.V4.Common.Services.Exceptions;
 using PrinterExtensionLibrary;
@@ -20,10 +21,17 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Bidi
 		public Task<string> GetBidirectionalDataAsync(string queryString)
 		{
 			TaskCompletionSource<string> tcs = new TaskCompletionSource<string>();
-			// This handler is added on every call and never removed, and TrySet calls keep a
-			// second response from failing a task that is already done.
-			m_queue.OnBidiResponseReceived += (sender, e) =>
+			// The handler takes only a response whose Query element names this query, or one that
+			// names none, and then removes itself, so each pending query gets its own answer.
+			EventHandler<PrinterQueueEventArgs> handler = null;
+			handler = (sender, e) =>
 			{
+				XElement query = string.IsNullOrEmpty(e.Response) ? null : XDocument.Parse(e.Response).Root.Element("Query");
+				if (query != null && (string)query.Attribute("schema") != queryString)
+				{
+					return;
+				}
+				m_queue.OnBidiResponseReceived -= handler;
 				try
 				{
 					string bidiString = ParseResponse(e);
@@ -36,6 +44,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Bidi
 					tcs.TrySetException(exc);
 				}
 			};
+			m_queue.OnBidiResponseReceived += handler;
 
 			m_queue.SendBidiQuery(queryString);
 

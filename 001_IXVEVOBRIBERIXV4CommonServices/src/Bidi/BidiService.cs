@@ -323,9 +323,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Bidi
             string deviceId = GetStringValue(objectSchema, DeviceIdAttribute, AttributeTypeNull);
             string firmwareVersion = GetStringValue(objectSchema, FirmwareVersionAttribute, AttributeTypeString);
             string hostName = GetStringValue(objectSchema, HostNameAttribute, AttributeTypeString);
-            // The Uri constructor throws on a missing or relative PresentationUrl, so the device
-            // info cannot be built without a valid absolute URL.
-            Uri ip = new Uri(GetStringValue(objectSchema, IpAttribute, AttributeTypeString));
+            // A missing or relative PresentationUrl leaves the URL null; the rest of the device
+            // info is still read.
+            Uri.TryCreate(GetStringValue(objectSchema, IpAttribute, AttributeTypeString), UriKind.Absolute, out Uri ip);
             string machineWidth = GetStringValue(objectSchema, MachineWidthAttribute, AttributeTypeString);
             string productName = GetStringValue(objectSchema, ProductNameAttribute, AttributeTypeString);
             string productNumber = GetStringValue(objectSchema, ProductNumberAttribute, AttributeTypeString);

@@ -61,8 +61,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Localization
             }
 
             // For example, feature "InputBin" with option "Tray" gives "STR_INPUTBIN_TRAY".
-            // ToUpper follows the current culture.
-            return string.Format(CultureInfo.InvariantCulture, "STR_{0}_{1}", featureName.ToUpper(), optionName.ToUpper());
+            // The invariant upper case matches the resource keys whatever the current culture.
+            return string.Format(CultureInfo.InvariantCulture, "STR_{0}_{1}", featureName.ToUpperInvariant(), optionName.ToUpperInvariant());
         }
 
         public string LocalizeFeatureName(string featureName)
@@ -74,7 +74,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Services.Localization
             }
 
             // For example, "InputBin" gives "STR_INPUTBIN".
-            string id = string.Format(CultureInfo.InvariantCulture, "STR_{0}", featureName.ToUpper());
+            string id = string.Format(CultureInfo.InvariantCulture, "STR_{0}", featureName.ToUpperInvariant());
 
             return UIStrings.ResourceManager.GetString(id, UIStrings.Culture);
         }
