@@ -1,5 +1,6 @@
 using System.IO;
 using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver;
+using IXVEVO.BRIBERIX.V4.Common.Services.Localization;
 using Xunit;
 
 namespace Tests.Application
@@ -61,6 +62,19 @@ namespace Tests.Application
                 Assert.Equal(chosenOption, SamplePreferences.Option(ticket, "PageColorManagement"));
                 Assert.Equal("WideGamutRGB", SamplePreferences.Option(ticket, "PageRGBColorManagement"));
                 Assert.Equal("UncoatedOffset", SamplePreferences.Option(ticket, "PageCMYKColorManagement"));
+            }
+        }
+
+        /// <summary>
+        /// The printer-managed choice's text, read before the RGB list as the colour tab binds them.
+        /// </summary>
+        [Fact]
+        public void PrinterManagedColorsText()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // Sample: sRGB and WideGamutRGB.
+                Assert.Equal(UIStrings.STR_PAGECOLORMANAGEMENTSRGB_DRIVER_ACCESSIBLE, preferences.ViewModel.ColorManagement.StringToShow);
             }
         }
 

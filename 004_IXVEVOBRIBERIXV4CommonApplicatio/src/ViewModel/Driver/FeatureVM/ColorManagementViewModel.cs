@@ -131,7 +131,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         /// <value>
         /// <c>true</c> if [RGB option has multiple values]; otherwise, <c>false</c>.
         /// </value>
-        public bool HasMultipleOptions { get { return m_rgbColorViewModel.OptionList.Count > 2; } }
+        public bool HasMultipleOptions { get { return RgbColorManagement != null && RgbColorManagement.OptionList.Count > 2; } }
         /// <summary>
         /// Gets the string to show.
         /// </summary>
