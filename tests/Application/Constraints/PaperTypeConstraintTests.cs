@@ -1,4 +1,5 @@
 using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
+using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM;
 using Xunit;
 
 namespace Tests.Application
@@ -44,6 +45,26 @@ namespace Tests.Application
                 var ticket = preferences.PressOk();
                 ConstraintSteps.AssertCommitted(ticket, answer, "PageMediaType", "Plainpaper", "CoatedPaper");
                 ConstraintSteps.AssertCommitted(ticket, answer, "JobMarginsLayout", "Standard", "BorderlessAutomatic");
+            }
+        }
+
+        [Fact]
+        public void StandardMarginsSetFromThePaperTabSaveAStandardMargin()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // Borderless on coated paper with the margin list shown, as the layout tab shows
+                // it; then plain paper on the paper tab, whose answer OK sets standard margins.
+                var layout = (LayoutModeViewModel)preferences.ViewModel.MarginsLayout;
+                ColorTests.Choose(preferences.ViewModel.PaperTypes, "CoatedPaper");
+                Assert.Equal(1, layout.UserMarginListIndex);
+                layout.IsPrintWithMarginsSelected = false;
+                layout.ChangeListCommand.Execute(null);
+                ConstraintSteps.ChooseConstrained(preferences, preferences.ViewModel.PaperTypes, "Plainpaper", ButtonPressed.ButtonTypeOk);
+
+                var ticket = preferences.PressOk();
+                Assert.Equal("Standard", SamplePreferences.Option(ticket, "JobMarginsLayout"));
+                Assert.Equal("_5mm", SamplePreferences.Option(ticket, "JobUserMargin"));
             }
         }
     }

@@ -452,6 +452,13 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
 
         private void SaveRequestUserMargins()
         {
+            // Standard margins set while the margin list was hidden leave it on the restricted
+            // list until it is shown again; it switches now, as it would then.
+            if (IsPrintWithStandardMargins && UserMarginOptionList != m_standardUserList)
+            {
+                ChangeUserMarginList(null);
+            }
+
             List<IOptionViewModel> list = PrintUserMarginsViewModel.OptionList;
             // Without standard margins the first entry of the full list is always saved, whatever
             // is shown.
