@@ -359,8 +359,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             }
 
             // The borderless list is only created when at least one borderless option exists, so
-            // PrintBorderlessViewModel can be null; the constraint and option-name callbacks use
-            // it without a check.
+            // PrintBorderlessViewModel can be null; the constraint and option-name callbacks then
+            // skip it.
             if (borderlessOptionsViewModelList.Count != 0)
             {
                 PrintBorderlessViewModel = new NotifierListViewModel<BoolConstraintVisualState>(
@@ -412,7 +412,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
             // right mode in place.
             IsPrintWithMarginsSelected = !FeatureUtils.IsOptionBorderless(optionName);
 
-            PrintBorderlessViewModel.SetOptionNameToCurrentSelectedIndex(optionName);
+            PrintBorderlessViewModel?.SetOptionNameToCurrentSelectedIndex(optionName);
             PrintWithMarginsViewModel.SetOptionNameToCurrentSelectedIndex(optionName);
         }
 
@@ -423,7 +423,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
 
         private void NotifyConstraint(string optionName, bool isConstrained)
         {
-            PrintBorderlessViewModel.VisualState.NotifyConstraintState(isConstrained);
+            PrintBorderlessViewModel?.VisualState.NotifyConstraintState(isConstrained);
             // A constraint can only force print with margins on; clearing it never switches back
             // to borderless.
             IsPrintWithMarginsSelected |= isConstrained;
