@@ -27,9 +27,6 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.Model
 #endif
         public double HeightInMicrons { get; set; }
 
-#if NET_45
-        [IgnoreDataMember]
-#endif
         [SuppressMessage("Microsoft.Usage", "CA2225:OperatorOverloadsHaveNamedAlternates", 
             Justification = "Only important to develop shared libraries")]
         public static implicit operator PageSizeDimensions(Tuple<double, double> tuple)
