@@ -64,6 +64,25 @@ namespace Tests.Application
         }
 
         [Fact]
+        public void LoadedPaperOfAMediaTypeTheTableDoesNotKnow()
+        {
+            using (var preferences = new SamplePreferences(folder =>
+            {
+                ReplaceInBidi(folder);
+                var path = Path.Combine(folder, "bidi.xml");
+                File.WriteAllText(path, File.ReadAllText(path).Replace("Source2:Id\"><BIDI_STRING>1100", "Source2:Id\"><BIDI_STRING>9999"));
+            }))
+            {
+                var bidi = preferences.ViewModel.BidiInformation;
+                Assert.True(preferences.Pump(() => bidi.PaperSourceList != null));
+
+                // Roll 2's media id 9999 is not in the table, so its type shows as any.
+                Assert.Equal(new[] { "Roll 1", "Roll 2", "Tray" }, bidi.PaperSourceList.Select(s => s.InputSourceName));
+                Assert.Equal("Any, 24 in", bidi.PaperSourceList[1].InputSourceInformation);
+            }
+        }
+
+        [Fact]
         public void ConceptPreviewMatrixAndPrintSize()
         {
             using (var preferences = new SamplePreferences())

@@ -187,9 +187,10 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.Model
             // name keep their defaults: null, 0, 0 and null.
             if (IsReady)
             {
-                // The reported Id must be a key of MediaIdToPtName, because the dictionary indexer
-                // throws for any other value.
-                MediaTypePtName = paperSourceInformation.Id.HasValue ? MediaIdToPtName[paperSourceInformation.Id.Value] : "AutoSelect";
+                // An Id that is missing or not a key of MediaIdToPtName, such as a newer media
+                // type, gives "AutoSelect".
+                string mediaTypePtName;
+                MediaTypePtName = paperSourceInformation.Id.HasValue && MediaIdToPtName.TryGetValue(paperSourceInformation.Id.Value, out mediaTypePtName) ? mediaTypePtName : "AutoSelect";
            
                 var widthAndHeightAndNameTuple = GetRoundedDimensionsAndPaperSizeName(paperSourceInformation);
                 WidthInMicrons = widthAndHeightAndNameTuple.Item1;
