@@ -2,6 +2,9 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using IXVEVO.BRIBERIX.V4.Common.Application.DataAccess;
+using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
+using IXVEVO.BRIBERIX.V4.Common.Application.Model;
 using IXVEVO.BRIBERIX.V4.Common.Application.VisualState;
 using Xunit;
 
@@ -118,6 +121,20 @@ namespace Tests.Application
                 Assert.Equal(metric ? "210 x 297 mm" : "8.27 x 11.69 in", pdo.SelectedPageSize);
                 Assert.Equal(metric ? "210 x 297 mm (margins added)" : "8.27 x 11.69 in (margins added)", pdo.PrintedOnPageSize);
                 Assert.Equal("1200 x 2400 dpi", resolution.PrintingResolution);
+            }
+        }
+
+        [Fact]
+        public void RenderResolutionOfACustomSize()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // A custom 178 x 748 mm size, as the paper list announces it: its product in
+                // square microns is 31 times 2^32 plus 13824.
+                var customSize = new PageSizeFeatureOption("_178.00x748.00mm", "178.00x748.00mm", 17, XmlNamespaces.PrivateNamespace, 178000, 748000);
+                preferences.State.NotifyChange(preferences.ViewModel.PaperSizes, new SelectedIndexEventArgs("PageMediaSize", customSize));
+
+                Assert.Equal("600", preferences.ViewModel.PrintingResolution.RenderResolution);
             }
         }
 

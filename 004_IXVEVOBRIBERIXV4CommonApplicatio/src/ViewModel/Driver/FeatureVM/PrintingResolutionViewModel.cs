@@ -118,12 +118,12 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
         }
 
         /// <summary>
-        /// The height and width product, converted by MicronsToInches, is truncated to uint before
-        /// it is multiplied by the bytes per pixel.
+        /// The height and width are converted by MicronsToInches before they are multiplied, and
+        /// the product is truncated to uint before it is multiplied by the bytes per pixel.
         /// </summary>
         private static uint CalculatePlotSize(uint height, uint width, uint colorProfileBytes)
         {
-            return (uint)MeasureConverter.MicronsToInches(height*width)*colorProfileBytes;
+            return (uint)(MeasureConverter.MicronsToInches(height)*MeasureConverter.MicronsToInches(width))*colorProfileBytes;
         }
 
         private void OnPageMediaTypeChanged(object sender, SelectedIndexEventArgs selectedIndexEventArgs)
@@ -256,7 +256,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM
                 freeSpaceRenderRate = renderRate;
             }
 
-            renderRes = LimitResolutionValue(freeSpaceRenderRate.ToString(CultureInfo.CurrentCulture), renderRes);
+            renderRes = LimitResolutionValue(string.Format(CultureInfo.InvariantCulture, "_{0}dpi", freeSpaceRenderRate), renderRes);
             return renderRes;
         }
 
