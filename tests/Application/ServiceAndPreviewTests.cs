@@ -3,6 +3,9 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using IXVEVO.BRIBERIX.V4.Common.Application.DataAccess;
+using IXVEVO.BRIBERIX.V4.Common.Application.Framework;
+using IXVEVO.BRIBERIX.V4.Common.Application.Model;
 using IXVEVO.BRIBERIX.V4.Common.Application.VisualState;
 using IXVEVO.BRIBERIX.V4.Common.Services.Bidi;
 using Xunit;
@@ -84,6 +87,25 @@ namespace Tests.Application
         }
 
         [Fact]
+        public void LoadedPaperOfAMediaTypeTheTableDoesNotKnow()
+        {
+            using (var preferences = new SamplePreferences(folder =>
+            {
+                ReplaceInBidi(folder);
+                var path = Path.Combine(folder, "bidi.xml");
+                File.WriteAllText(path, File.ReadAllText(path).Replace("Source2:Id\"><BIDI_STRING>1100", "Source2:Id\"><BIDI_STRING>9999"));
+            }))
+            {
+                var bidi = preferences.ViewModel.BidiInformation;
+                Assert.True(preferences.Pump(() => bidi.PaperSourceList != null));
+
+                // Roll 2's media id 9999 is not in the table, so its type shows as any.
+                Assert.Equal(new[] { "Roll 1", "Roll 2", "Tray" }, bidi.PaperSourceList.Select(s => s.InputSourceName));
+                Assert.Equal("Any, 24 in", bidi.PaperSourceList[1].InputSourceInformation);
+            }
+        }
+
+        [Fact]
         public void ConceptPreviewMatrixAndPrintSize()
         {
             using (var preferences = new SamplePreferences())
@@ -119,6 +141,20 @@ namespace Tests.Application
                 Assert.Equal(metric ? "210 x 297 mm" : "8.27 x 11.69 in", pdo.SelectedPageSize);
                 Assert.Equal(metric ? "210 x 297 mm (margins added)" : "8.27 x 11.69 in (margins added)", pdo.PrintedOnPageSize);
                 Assert.Equal("1200 x 2400 dpi", resolution.PrintingResolution);
+            }
+        }
+
+        [Fact]
+        public void RenderResolutionOfACustomSize()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // A custom 178 x 748 mm size, as the paper list announces it: its product in
+                // square microns is 31 times 2^32 plus 13824.
+                var customSize = new PageSizeFeatureOption("_178.00x748.00mm", "178.00x748.00mm", 17, XmlNamespaces.PrivateNamespace, 178000, 748000);
+                preferences.State.NotifyChange(preferences.ViewModel.PaperSizes, new SelectedIndexEventArgs("PageMediaSize", customSize));
+
+                Assert.Equal("600", preferences.ViewModel.PrintingResolution.RenderResolution);
             }
         }
 
