@@ -165,10 +165,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // If BiDi loads are available and current option is not AutoSelect
             if (this.m_currentLoadedPaperOption != null &&
                 this.m_currentLoadedPaperOption.IsBidiAvailable &&
+                this.m_currentLoadedPaperOption.PaperSourceInformation != null &&
                 m_paperTypeOptionName != "AutoSelect")
             {
-                // Unlike the input-source check, PaperSourceInformation is not null-checked here,
-                // so the foreach needs it to be non-null whenever Bidi is available.
                 bool updateMediaType = false;
                 if (m_paperSourceOptionName == "AutoSelect")
                 {

@@ -38,6 +38,28 @@ namespace Tests.Application
                 Assert.False(viewModel.PaperTypes.VisualState.IsConstrained);
             }
         }
+
+        [Fact]
+        public void APrinterFoundOnRefreshKeepsThePaperType()
+        {
+            // Differs from the sample: plain paper, and the printer does not answer at first.
+            using (var preferences = new SamplePreferences(folder =>
+            {
+                SamplePreferences.SetTicketOption(folder, "PageMediaType", "ns0000:Plainpaper");
+                File.Move(Path.Combine(folder, "bidi.xml"), Path.Combine(folder, "bidi.later"));
+            }))
+            {
+                var bidi = preferences.ViewModel.BidiInformation;
+                preferences.RunPending();
+                Assert.False(bidi.IsBidiAvailable);
+
+                // The printer answers when the user refreshes.
+                File.Move(Path.Combine(preferences.Folder, "bidi.later"), Path.Combine(preferences.Folder, "bidi.xml"));
+                bidi.RefreshBidiCommand.Execute(null);
+                Assert.True(preferences.Pump(() => bidi.PaperSourceList != null));
+                Assert.Equal("Plainpaper", SamplePreferences.Option(preferences.PressOk(), "PageMediaType"));
+            }
+        }
     }
 
     public class VerticalCutterPageSizeConstraintHandlerTests
