@@ -171,7 +171,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 // Refuses the change for now; the dialog callback later applies or reverts it.
                 result = false;
             }
-            else
+            else if (!selectedIndexEventArgs.FeatureName.Equals("PageMediaSize") &&
+                     !selectedIndexEventArgs.FeatureName.Equals("PageScaling"))
             {
                 HandleFeatureOptionChange(selectedIndexEventArgs.FeatureName, selectedIndexEventArgs.Option);
             }
