@@ -108,9 +108,9 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             //Is the gloss enhancer?
             if (featureName == PrintSchemaNames.PageMediaType)
             {
-                // A null gloss option is not "Off", so if the feature was absent at Initialize,
-                // picking an unsupported type still asks for Off.
-                if (m_glossEnhancerOptionName != "Off" 
+                // A null gloss option means the feature was absent at Initialize, so nothing is
+                // asked of it.
+                if (m_glossEnhancerOptionName != null && m_glossEnhancerOptionName != "Off" 
                     && !m_paperTypeInformationProvider.IsGlossEnhancerSupported(optionName))
                 {
                     // Choosing a paper type without gloss support forces the enhancer Off, not the
