@@ -134,10 +134,11 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "2", Justification = "neededChanges can never be null")]
         public override void ResolveConstraint(string featureName, string optionName, IList<ConstraintInformation> neededChanges)
         {
-            // Works on a local copy so a rejected quality choice never changes the stored print
-            // mode; only a later PrintModeNumberInformation change updates
-            // m_currentPrintModeNumber.
+            // Works on local copies so a rejected quality or paper choice never changes the stored
+            // print mode or slider; only later PrintModeNumberInformation and PageMediaType changes
+            // update them.
             var printMode = m_currentPrintModeNumber;
+            var sliderInformation = m_sliderInformationForCurrentPaperType;
 
             switch (featureName)
             {
@@ -147,10 +148,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                     printMode = PrintMode.UpdatePrintModeNumberForNewPageOutputQualityOption(m_currentPrintModeNumber, optionName);
                     break;
                 case PrintSchemaNames.PageMediaType:
-                    // A paper change overwrites the stored slider information before the check, so
-                    // the paper being tried becomes the current paper even if other changes are
-                    // proposed.
-                    m_sliderInformationForCurrentPaperType = m_paperTypeInformationProvider.GetSliderInformationForPaperType(optionName);
+                    // The paper being tried is checked against its own slider.
+                    sliderInformation = m_paperTypeInformationProvider.GetSliderInformationForPaperType(optionName);
                     break;
                 default:
                     ServiceLocator.GetService<ILogger>().WriteInfo(string.Format(CultureInfo.InvariantCulture, "Not handling feature {0}, option {1}", featureName, optionName));
@@ -159,7 +158,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 
             // If the paper allows the candidate mode, no change is needed and neededChanges stays
             // as it was.
-            if (m_sliderInformationForCurrentPaperType.PrintMode.Contains(printMode))
+            if (sliderInformation.PrintMode.Contains(printMode))
                 return;
 
             // The count taken here tells later steps whether the single-option pass added
@@ -184,7 +183,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 if (dependency.Item3)
                 {
                     int printModeAfterOneDependencyIsReset = PrintMode.UpdatePrintModeNumber(printMode, dependency.Item1);
-                    if (m_sliderInformationForCurrentPaperType.PrintMode.Contains(printModeAfterOneDependencyIsReset))
+                    if (sliderInformation.PrintMode.Contains(printModeAfterOneDependencyIsReset))
                     {
                         neededChanges.Add(new ConstraintInformation(dependency.Item2, null));
                         break;
@@ -214,11 +213,11 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
             // A quality change is always added after any option changes: the first slider entry
             // that the paper allows is proposed, then the method returns. If no slider entry is
             // allowed, no quality change is added.
-            foreach (var sliderPrintModeNumber in m_sliderInformationForCurrentPaperType.SliderMap)
+            foreach (var sliderPrintModeNumber in sliderInformation.SliderMap)
             {
                 var printModeName = PrintMode.OutputQualityName(sliderPrintModeNumber);
 
-                if (m_sliderInformationForCurrentPaperType.PrintMode.Contains(sliderPrintModeNumber))
+                if (sliderInformation.PrintMode.Contains(sliderPrintModeNumber))
                 {
                     neededChanges.Add(new ConstraintInformation(PrintSchemaNames.PageOutputQuality, printModeName));
                     return;
