@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using IXVEVO.BRIBERIX.V4.Common.Application.DataAccess;
 using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver;
 using IXVEVO.BRIBERIX.V4.Common.Application.ViewModel.Driver.FeatureVM;
 using IXVEVO.BRIBERIX.V4.UI.Desktop.ViewModel;
@@ -98,6 +99,21 @@ namespace Tests.Application
 
                 Assert.Equal(SamplePreferences.SampleOption("JobAccountId"), SamplePreferences.Option(preferences.PressOk(), "JobAccountId"));
                 Assert.Equal("ACC-7", UserProperties(preferences.Folder).GetString("AccountId"));
+            }
+        }
+
+        /// <summary>
+        /// A feature string that names one of the feature's options selects it.
+        /// </summary>
+        [Fact]
+        public void FeatureStringNamingAnOptionSelectsIt()
+        {
+            using (var preferences = new SamplePreferences())
+            {
+                // Sample: JobAccountId OFF.
+                new FeatureStringHelper(preferences.PrintHelper, "JobAccountId").SetFeatureOptionToString("ON");
+
+                Assert.Equal("ON", SamplePreferences.Option(preferences.PressOk(), "JobAccountId"));
             }
         }
 

@@ -244,8 +244,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
         }
 
         /// <summary>
-        /// featureValue is only checked for blankness and is not used to pick the option. The
-        /// option written back is the one the ticket already has selected.
+        /// featureValue names the option to select. A value that names no option of the feature,
+        /// such as a PIN or an account id, leaves the ticket's selected option as it is.
         /// </summary>
         public void SetFeatureStringOption(string feature, string featureValue)
         {
@@ -260,7 +260,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.DataAccess
 
                 if (ticketFeature != null)
                 {
-                    var option = GetSelectedOption(feature);
+                    var option = GetCachedFeatureOptions(feature).Find(x => x.Name == featureValue) ?? GetSelectedOption(feature);
                     ticketFeature.SelectedOption = option;
                 }
             }
