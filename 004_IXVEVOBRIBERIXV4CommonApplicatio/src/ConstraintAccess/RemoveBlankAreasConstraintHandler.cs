@@ -10,7 +10,7 @@ using IXVEVO.BRIBERIX.V4.Common.Services.Log;
 namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
 {
     /// <summary>
-    /// Constrain rules to avoid the remove blank areas when the rotation option is not none and the PDF is used.
+    /// Constrain rules to keep the remove blank areas with a rotation option other than none when the PDF is used.
     /// </summary>
     public class RemoveBlankAreasConstraintHandler : BaseConstraintHandler
     {
@@ -91,8 +91,7 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 if (this.m_driverPdl == Pdl.Pdf)
                 {
                     // Going back to no rotation on Pdf turns blank-area removal OFF while it is
-                    // ON, matching the rule below that blocks every rotation except "None" while
-                    // removal is ON.
+                    // ON, matching the rule below that blocks "None" while removal is ON.
                     if (optionName == "None" && this.m_removeBlankAreasOption == "ON")
                     {
                         neededChanges.Add(new ConstraintInformation(PrintSchemaNames.JobRemoveBlankAreas, "OFF"));
@@ -150,8 +149,8 @@ namespace IXVEVO.BRIBERIX.V4.Common.Application.ConstraintAccess
                 constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobEnableCropLines, null));
                 if (this.m_driverPdl == Pdl.Pdf && this.m_rotateOption != "None")
                 {
-                    // Only the "None" rotation option is named here, which fits the handler
-                    // summary: blank-area removal goes with no rotation on Pdf.
+                    // Only the "None" rotation option is named here: on Pdf, blank-area removal
+                    // goes with a rotation.
                     constraintList.Add(new ConstraintInformation(PrintSchemaNames.JobRotate, "None"));
                 }
             }
